@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using System.Data.SqlServerCe;
 using ZedGraph;
 using System.IO;
+using Label = System.Windows.Forms.Label;
 
 namespace OptRezAnalyse
 {
