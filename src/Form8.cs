@@ -743,7 +743,7 @@ namespace OptRezAnalyse
                                 Cursor.Current = Cursors.Arrow;
                                 // tmp_t is an exact match with the value chosen in comboBox4, tmp
                                 // the last smaller value, and tmp_p the first larger one. Without
-                                // a match, the larger neighbour wins because it is assigned last.
+                                // a match, the larger neighbour is selected, else the smaller one.
                                 int tmp = -1, tmp_t = -1, tmp_p = -1;
                                 for (int ii = 0; ii < listBox1.Items.Count; ii++)
                                 {
@@ -764,7 +764,7 @@ namespace OptRezAnalyse
                                 }
                                 if (tmp_t == -1)
                                 {
-                                    if (tmp != -1)
+                                    if (tmp != -1 & tmp_p == -1)
                                     {
                                         listBox1.SelectedIndex = tmp;
                                     }
