@@ -1,0 +1,196 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using ZedGraph;
+using Label = System.Windows.Forms.Label;
+
+namespace OptRezAnalyse.Tests
+{
+    /// <summary>Form8 on the sample: Genetic and Gradient runs of 5 adjustable parameters, Genetic runs of 7.</summary>
+    public class MaximizationAnalyzerTests : IDisposable
+    {
+        readonly Form8 form;
+        readonly GraphPane pane;
+
+        public MaximizationAnalyzerTests()
+        {
+            Ui.Database(Ui.Sample);
+            form = new Form8();
+            form.Show();
+            pane = Ui.Get<GraphPane>(form, "graphPane");
+        }
+
+        public void Dispose()
+        {
+            form.Dispose();
+        }
+
+        void Choose(params string[] boxesAndTexts)
+        {
+            for (int i = 0; i < boxesAndTexts.Length; i += 2)
+                Ui.Get<ComboBox>(form, boxesAndTexts[i]).Text = boxesAndTexts[i + 1];
+        }
+
+        string[] Compare(string adjustable)
+        {
+            Choose("comboBox15", "10", "comboBox14", "20", "comboBox13", "30", "comboBox12", adjustable,
+                "comboBox11", "Genetic", "comboBox18", "Gradient", "comboBox10", "Time", "comboBox9", "Fitness");
+            return Ui.Answering(() => Ui.Get<Button>(form, "button3").PerformClick()).ToArray();
+        }
+
+        string[] Analyze(string adjustable)
+        {
+            Ui.Get<TabControl>(form, "tabControl1").SelectedIndex = 1;
+            Choose("comboBox1", "10", "comboBox2", "20", "comboBox3", "30", "comboBox4", adjustable,
+                "comboBox5", "Genetic", "comboBox6", "Time", "comboBox7", "Fitness");
+            Ui.Get<TextBox>(form, "textBox4").Text = "0";
+            Ui.Get<TextBox>(form, "textBox1").Text = "100";
+            return Ui.Answering(() => Ui.Get<Button>(form, "button1").PerformClick()).ToArray();
+        }
+
+        string Text(string control)
+        {
+            return Ui.Get<Control>(form, control).Text;
+        }
+
+        [Fact]
+        public void ChoosingAMethodFillsItsAxisTitles()
+        {
+            Ui.Get<ComboBox>(form, "comboBox5").Text = "Gradient";
+            Assert.Equal(new[] { "Time" }, Ui.Get<ComboBox>(form, "comboBox6").Items.Cast<string>());
+            Assert.Equal(new[] { "Fitness" }, Ui.Get<ComboBox>(form, "comboBox7").Items.Cast<string>());
+
+            Ui.Get<ComboBox>(form, "comboBox18").Text = "Genetic";
+            Assert.Equal(new[] { "Time" }, Ui.Get<ComboBox>(form, "comboBox10").Items.Cast<string>());
+            Assert.Equal(new[] { "Fitness" }, Ui.Get<ComboBox>(form, "comboBox9").Items.Cast<string>());
+        }
+
+        [Fact]
+        public void ComparisonWithoutMatchingRowsSaysSo()
+        {
+            Assert.Equal(new[] { "Time step is set to 50. Would you like to continue?", "No records were founded!" }, Compare("6"));
+            Assert.Empty(pane.CurveList);
+        }
+
+        [Fact]
+        public void ComparisonShowsTheBestValuesAndDrawsBothMethods()
+        {
+            string name = Path.Combine(Path.GetTempPath(), "comparison_report");
+            File.Delete(name + "_Genetic.txt");
+            File.Delete(name + "_Gradient.txt");
+            Ui.Get<SaveFileDialog>(form, "saveFileDialog1").FileName = name;
+
+            Assert.Single(Compare("5"));
+
+            Assert.Equal("95", Text("label23"));
+            Assert.Equal(new object[] { "Genetic" }, Ui.Get<ListBox>(form, "listBox3").Items.Cast<object>());
+            Assert.Equal("Genetic", Text("label25"));
+            Assert.Equal("95", Text("label26"));
+            Assert.Equal("Gradient", Text("label29"));
+            Assert.Equal("60", Text("label30"));
+            Assert.Equal("8", Text("textBox4"));
+            Assert.Equal("95", Text("textBox1"));
+
+            // Percent of the way from 8 to 95: Genetic's average 10, 40, then 95 (clamped at 100).
+            Assert.Equal(new[] { "Genetic", "Gradient", "" }, pane.CurveList.Select(c => c.Label.Text));
+            Assert.Equal(Color.Red, pane.CurveList[0].Color);
+            Assert.Equal(Color.Blue, pane.CurveList[1].Color);
+            Assert.Equal(new[] { "0.01/0", "0.01/0", "50.01/2.3", "100.01/36.78", "150.01/36.78", "200.01/100" }, Ui.Points(pane.CurveList[0]));
+            Assert.Equal("250.01/31.03", Ui.Points(pane.CurveList[1]).Last());
+            Assert.Equal(new[] { "0.01/100", "250.01/100" }, Ui.Points(pane.CurveList[2]));
+            Assert.StartsWith("Maximization analyzer Total time elapsed:", form.Text);
+
+            foreach (string method in new[] { "Genetic", "Gradient" })
+            {
+                string[] lines = File.ReadAllLines(name + "_" + method + ".txt");
+                Assert.Equal("x_value\tlist0\tlist1\tlist2\taverage\tstandard_deviation\tstandard_error\t95%_confidence_interval\t", lines[0]);
+                Assert.Equal(7, lines.Length);
+            }
+            Assert.StartsWith("100.01\t20\t25\t22\t22.3333333333333\t", File.ReadAllLines(name + "_Gradient.txt")[3]);
+        }
+
+        [Fact]
+        public void RedrawUsesACustomBestValue()
+        {
+            Compare("5");
+            Ui.Get<RadioButton>(form, "radioButton2").Checked = true;
+            Ui.Get<TextBox>(form, "textBox2").Text = "190";
+            Assert.Empty(Ui.Answering(() => Ui.Get<Button>(form, "button4").PerformClick()));
+
+            // 95 is now (95 - 8) / (190 - 8) = 47.8% of the way.
+            Assert.Equal(new[] { "200.01/47.8", "250.01/47.8" }, Ui.Points(pane.CurveList[0]).Skip(5));
+
+            Ui.Get<RadioButton>(form, "radioButton8").Checked = true;
+            Assert.Equal(2, pane.CurveList.OfType<ErrorBarItem>().Count());
+        }
+
+        [Fact]
+        public void AnalysisGroupsRunsByAdjustableParameters()
+        {
+            string name = Path.Combine(Path.GetTempPath(), "analysis_report");
+            File.Delete(name + "_adjustable_parameter_number_5.txt");
+            File.Delete(name + "_adjustable_parameter_number_7.txt");
+            Ui.Get<SaveFileDialog>(form, "saveFileDialog1").FileName = name;
+
+            Assert.Single(Analyze("6"));
+
+            var groups = Ui.Get<ListBox>(form, "listBox1");
+            Assert.Equal(new[] { "5", "7" }, groups.Items.Cast<string>());
+            Assert.Equal(new[] { "7" }, groups.SelectedItems.Cast<string>());
+            Assert.Equal(new[] { "Series: 7 variable parameters", "" }, pane.CurveList.Select(c => c.Label.Text));
+            Assert.Equal(new[] { "0.01/0", "50.01/9.5", "100.01/22.5", "150.01/22.5", "200.01/35", "250.01/35" }, Ui.Points(pane.CurveList[0]));
+            Assert.StartsWith("x_value\tlist0\tlist1\tlist2\taverage\t", File.ReadAllLines(name + "_adjustable_parameter_number_5.txt")[0]);
+            Assert.StartsWith("x_value\tlist0\tlist1\taverage\t", File.ReadAllLines(name + "_adjustable_parameter_number_7.txt")[0]);
+
+            groups.SetSelected(0, true);
+            Ui.Get<Button>(form, "button2").PerformClick();
+            Assert.Equal(new[] { "Series: 5 variable parameters", "Series: 7 variable parameters" }, Ui.Get<ListBox>(form, "listBox2").Items.Cast<string>());
+            Assert.Equal(3, pane.CurveList.Count);
+
+            Ui.Get<ListBox>(form, "listBox2").SelectedIndex = 1;
+            Ui.Get<ComboBox>(form, "comboBox8").SelectedItem = "Green";
+            Assert.Equal(Color.FromName("Green"), pane.CurveList[1].Color);
+        }
+
+        [Fact]
+        public void XAxisTypeFollowsTheLogarithmicBox()
+        {
+            Compare("5");
+            Ui.Get<CheckBox>(form, "checkBox1").Checked = false;
+            Assert.Equal(AxisType.Linear, pane.XAxis.Type);
+            Ui.Get<CheckBox>(form, "checkBox1").Checked = true;
+            Assert.Equal(AxisType.Log, pane.XAxis.Type);
+        }
+
+        bool Refused(string handler, Control control, string text)
+        {
+            control.Text = text;
+            var e = new CancelEventArgs();
+            Ui.Call(form, handler, control, e);
+            return e.Cancel;
+        }
+
+        [Fact]
+        public void FieldsAreChecked()
+        {
+            Ui.Get<TabControl>(form, "tabControl1").SelectedIndex = 1;
+            Assert.StartsWith("One of the best value options", Ui.Answering(() => Ui.Get<Button>(form, "button1").PerformClick()).Single());
+            Ui.Get<TextBox>(form, "textBox1").Text = "95";
+            Ui.Get<TextBox>(form, "textBox4").Text = "8";
+            Assert.Equal(new[] { "Please check the fields!" }, Ui.Answering(() => Ui.Get<Button>(form, "button1").PerformClick()));
+
+            Assert.True(Refused("comboBox1_Validating", Ui.Get<ComboBox>(form, "comboBox1"), "1a"));
+            Assert.False(Refused("comboBox1_Validating", Ui.Get<ComboBox>(form, "comboBox1"), "12"));
+            Assert.True(Refused("comboBox11_Validating", Ui.Get<ComboBox>(form, "comboBox11"), "it's"));
+            Assert.True(Refused("textBox5_Validating", Ui.Get<TextBox>(form, "textBox5"), "0"));
+            Assert.True(Refused("textBox5_Validating", Ui.Get<TextBox>(form, "textBox5"), ""));
+            Assert.True(Refused("textBox2_Validating", Ui.Get<TextBox>(form, "textBox2"), "8"));
+            Assert.True(Refused("textBox2_Validating", Ui.Get<TextBox>(form, "textBox2"), "x"));
+            Assert.False(Refused("textBox2_Validating", Ui.Get<TextBox>(form, "textBox2"), "9"));
+        }
+    }
+}
