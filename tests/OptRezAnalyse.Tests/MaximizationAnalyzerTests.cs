@@ -6,29 +6,12 @@ using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 using ZedGraph;
-using Label = System.Windows.Forms.Label;
 
 namespace OptRezAnalyse.Tests
 {
     /// <summary>Form8 on the sample: Genetic and Gradient runs of 5 adjustable parameters, Genetic runs of 7.</summary>
-    public class MaximizationAnalyzerTests : IDisposable
+    public class MaximizationAnalyzerTests : FormTests<Form8>
     {
-        readonly Form8 form;
-        readonly GraphPane pane;
-
-        public MaximizationAnalyzerTests()
-        {
-            Ui.Database(Ui.Sample);
-            form = new Form8();
-            form.Show();
-            pane = Ui.Get<GraphPane>(form, "graphPane");
-        }
-
-        public void Dispose()
-        {
-            form.Dispose();
-        }
-
         void Choose(params string[] boxesAndTexts)
         {
             for (int i = 0; i < boxesAndTexts.Length; i += 2)
@@ -79,10 +62,7 @@ namespace OptRezAnalyse.Tests
         [Fact]
         public void ComparisonShowsTheBestValuesAndDrawsBothMethods()
         {
-            string name = Path.Combine(Path.GetTempPath(), "comparison_report");
-            File.Delete(name + "_Genetic.txt");
-            File.Delete(name + "_Gradient.txt");
-            Ui.Get<SaveFileDialog>(form, "saveFileDialog1").FileName = name;
+            string name = Ui.Report(form, "comparison_report", "_Genetic.txt", "_Gradient.txt");
 
             Assert.Single(Compare("5"));
 
@@ -131,10 +111,7 @@ namespace OptRezAnalyse.Tests
         [Fact]
         public void AnalysisGroupsRunsByAdjustableParameters()
         {
-            string name = Path.Combine(Path.GetTempPath(), "analysis_report");
-            File.Delete(name + "_adjustable_parameter_number_5.txt");
-            File.Delete(name + "_adjustable_parameter_number_7.txt");
-            Ui.Get<SaveFileDialog>(form, "saveFileDialog1").FileName = name;
+            string name = Ui.Report(form, "analysis_report", "_adjustable_parameter_number_5.txt", "_adjustable_parameter_number_7.txt");
 
             Assert.Single(Analyze("6"));
 

@@ -11,24 +11,8 @@ using ZedGraph;
 namespace OptRezAnalyse.Tests
 {
     /// <summary>Form10 on the sample's "Genetic profile": runs (10, 40, 95), (12, 35, 95), (8, 45, 95) at times 0, 100, 200.</summary>
-    public class ProfileAnalyzerTests : IDisposable
+    public class ProfileAnalyzerTests : FormTests<Form10>
     {
-        readonly Form10 form;
-        readonly GraphPane pane;
-
-        public ProfileAnalyzerTests()
-        {
-            Ui.Database(Ui.Sample);
-            form = new Form10();
-            form.Show();
-            pane = Ui.Get<GraphPane>(form, "graphPane");
-        }
-
-        public void Dispose()
-        {
-            form.Dispose();
-        }
-
         void Analyse()
         {
             Assert.Equal(new[] { "Time step is set to 50. Would you like to continue?" },
@@ -62,9 +46,7 @@ namespace OptRezAnalyse.Tests
         [Fact]
         public void ReportHoldsTheGridTheRunsAndTheStatistics()
         {
-            string name = Path.Combine(Path.GetTempPath(), "profile_report");
-            File.Delete(name + "_Genetic profile.txt");
-            Ui.Get<SaveFileDialog>(form, "saveFileDialog1").FileName = name;
+            string name = Ui.Report(form, "profile_report", "_Genetic profile.txt");
             Analyse();
 
             string[] lines = File.ReadAllLines(name + "_Genetic profile.txt");

@@ -13,6 +13,26 @@ using ZedGraph;
 namespace OptRezAnalyse.Tests
 {
     /// <summary>Reaches the forms' private controls and answers their message boxes.</summary>
+    /// <summary>Each test gets a new database made from the sample and the form shown on it.</summary>
+    public abstract class FormTests<T> : IDisposable where T : Form, new()
+    {
+        protected readonly T form;
+        protected readonly GraphPane pane;
+
+        protected FormTests()
+        {
+            Ui.Database(Ui.Sample);
+            form = new T();
+            form.Show();
+            pane = Ui.Get<GraphPane>(form, "graphPane");
+        }
+
+        public void Dispose()
+        {
+            form.Dispose();
+        }
+    }
+
     static class Ui
     {
         /// <summary>
@@ -54,6 +74,16 @@ insert into Data(id_optimization, x_value, y_value) values
         public static string[] Points(CurveItem curve)
         {
             return Enumerable.Range(0, curve.Points.Count).Select(i => curve.Points[i].X + "/" + Math.Round(curve.Points[i].Y, 2)).ToArray();
+        }
+
+        /// <summary>Sets the form's report name to a temporary path and deletes the report files it would get.</summary>
+        public static string Report(Form form, string name, params string[] suffixes)
+        {
+            name = Path.Combine(Path.GetTempPath(), name);
+            foreach (string suffix in suffixes)
+                File.Delete(name + suffix);
+            Get<SaveFileDialog>(form, "saveFileDialog1").FileName = name;
+            return name;
         }
 
         public static T Get<T>(object form, string field)
