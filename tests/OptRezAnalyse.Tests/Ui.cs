@@ -12,7 +12,6 @@ using ZedGraph;
 
 namespace OptRezAnalyse.Tests
 {
-    /// <summary>Reaches the forms' private controls and answers their message boxes.</summary>
     /// <summary>Each test gets a new database made from the sample and the form shown on it.</summary>
     public abstract class FormTests<T> : IDisposable where T : Form, new()
     {
@@ -33,6 +32,7 @@ namespace OptRezAnalyse.Tests
         }
     }
 
+    /// <summary>Reaches the forms' private controls and answers their message boxes.</summary>
     static class Ui
     {
         /// <summary>
