@@ -108,6 +108,7 @@ namespace OptRezAnalyse
 								this.error_bar3.Clear();
 								this.norm_value = new DataTable();
 								this.listBox1.Items.Clear();
+								this.listBox2.Items.Clear();
 								this.series_colors.Clear();
 								int listIndex = 0;
 								bool newList = true;

@@ -20,6 +20,7 @@ namespace OptRezAnalyse.Tests
 
         string[] Compare(string adjustable)
         {
+            Ui.Get<TabControl>(form, "tabControl1").SelectedIndex = 0;
             Choose("comboBox15", "10", "comboBox14", "20", "comboBox13", "30", "comboBox12", adjustable,
                 "comboBox11", "Genetic", "comboBox18", "Gradient", "comboBox10", "Time", "comboBox9", "Fitness");
             return Ui.Answering(() => Ui.Get<Button>(form, "button3").PerformClick()).ToArray();
@@ -91,6 +92,16 @@ namespace OptRezAnalyse.Tests
                 Assert.Equal(7, lines.Length);
             }
             Assert.StartsWith("100.01\t20\t25\t22\t22.3333333333333\t", File.ReadAllLines(name + "_Gradient.txt")[3]);
+        }
+
+        [Fact]
+        public void OptionsAfterAnAnalysisRedrawALaterComparison()
+        {
+            Analyze("6");
+            Compare("5");
+            Ui.Get<RadioButton>(form, "radioButton8").Checked = true;
+            Assert.Equal(new[] { "Genetic", "Gradient" }, pane.CurveList.Where(c => c.Label.Text != "").Select(c => c.Label.Text));
+            Assert.Equal(2, pane.CurveList.OfType<ErrorBarItem>().Count());
         }
 
         [Fact]
