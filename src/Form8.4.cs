@@ -1081,9 +1081,8 @@ namespace OptRezAnalyse
 										}
 									}
 									// Only one method was found in avg_value, so a single red
-									// curve is built from row 1 onward. In this path norm_points2
-									// is not rebuilt, so the staircase option plots whatever that
-									// list holds from an earlier run.
+									// curve is built from row 1 onward, with its staircase form
+									// in norm_points2.
 									if (this.norm_points.Count == 0)
 									{
 										this.norm_points.Add(new PointPairList());
@@ -1179,6 +1178,18 @@ namespace OptRezAnalyse
 													}
 												}
 												break;
+											}
+											j++;
+										}
+										this.norm_points2.Clear();
+										this.norm_points2.Add(new PointPairList());
+										j = 0;
+										while (j < this.norm_points[0].Count)
+										{
+											this.norm_points2[0].Add(this.norm_points[0][j]);
+											if (j != this.norm_points[0].Count - 1)
+											{
+												this.norm_points2[0].Add(this.norm_points[0][j + 1].X, this.norm_points[0][j].Y);
 											}
 											j++;
 										}

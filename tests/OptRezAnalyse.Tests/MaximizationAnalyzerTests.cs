@@ -95,6 +95,18 @@ namespace OptRezAnalyse.Tests
         }
 
         [Fact]
+        public void StepwiseComparisonOfOneMethodDrawsItsOwnSteps()
+        {
+            Compare("5");
+            Ui.Get<CheckBox>(form, "checkBox2").Checked = true;
+            Assert.Single(Compare("7"));
+
+            // Only Genetic has runs of 7: its averages 9.5, 22.5, 35 in percent of the way from 9 to 55, each held to the next step.
+            Assert.Equal(new[] { "0.01/0", "50.01/0", "50.01/1.09", "100.01/1.09", "100.01/29.35", "150.01/29.35",
+                "150.01/29.35", "200.01/29.35", "200.01/56.52", "250.01/56.52", "250.01/56.52" }, Ui.Points(pane.CurveList[0]));
+        }
+
+        [Fact]
         public void OptionsAfterAnAnalysisRedrawALaterComparison()
         {
             Analyze("6");
