@@ -470,8 +470,9 @@ namespace OptRezAnalyse
 								}
 								// The last method's block is never closed by a method change
 								// inside the loop, so it is processed here the same way. If
-								// norm_value still has rows, that step is skipped.
-								if (this.norm_value.Rows.Count == 0)
+								// norm_value still has rows, or no run was read, that step is
+								// skipped.
+								if (this.norm_value.Rows.Count == 0 && this.points.Count > 0)
 								{
 									this.norm_value = new DataTable();
 									this.norm_value.Columns.Add("x_value", typeof(double));

@@ -521,8 +521,8 @@ namespace OptRezAnalyse
                                     }
                                 }
                             }
-                            //check
-                            if (norm_value.Rows.Count == 0)
+                            //check: close the last group, if a run was read
+                            if (norm_value.Rows.Count == 0 && points.Count > 0)
                             {
                                 norm_value = new DataTable();
                                 norm_value.Columns.Add("x_value", typeof(double));

@@ -18,19 +18,19 @@ namespace OptRezAnalyse.Tests
                 Ui.Get<ComboBox>(form, boxesAndTexts[i]).Text = boxesAndTexts[i + 1];
         }
 
-        string[] Compare(string adjustable)
+        string[] Compare(string adjustable, string first = "Genetic")
         {
             Ui.Get<TabControl>(form, "tabControl1").SelectedIndex = 0;
             Choose("comboBox15", "10", "comboBox14", "20", "comboBox13", "30", "comboBox12", adjustable,
-                "comboBox11", "Genetic", "comboBox18", "Gradient", "comboBox10", "Time", "comboBox9", "Fitness");
+                "comboBox11", first, "comboBox18", "Gradient", "comboBox10", "Time", "comboBox9", "Fitness");
             return Ui.Answering(() => Ui.Get<Button>(form, "button3").PerformClick()).ToArray();
         }
 
-        string[] Analyze(string adjustable)
+        string[] Analyze(string adjustable, string method = "Genetic")
         {
             Ui.Get<TabControl>(form, "tabControl1").SelectedIndex = 1;
             Choose("comboBox1", "10", "comboBox2", "20", "comboBox3", "30", "comboBox4", adjustable,
-                "comboBox5", "Genetic", "comboBox6", "Time", "comboBox7", "Fitness");
+                "comboBox5", method, "comboBox6", "Time", "comboBox7", "Fitness");
             Ui.Get<TextBox>(form, "textBox4").Text = "0";
             Ui.Get<TextBox>(form, "textBox1").Text = "100";
             return Ui.Answering(() => Ui.Get<Button>(form, "button1").PerformClick()).ToArray();
@@ -58,6 +58,14 @@ namespace OptRezAnalyse.Tests
         {
             Assert.Equal(new[] { "Time step is set to 50. Would you like to continue?", "No records were founded!" }, Compare("6"));
             Assert.Empty(pane.CurveList);
+        }
+
+        [Fact]
+        public void FiltersWithoutRunsSaySo()
+        {
+            Assert.Equal(new[] { "Time step is set to 50. Would you like to continue?", "No records were founded!" }, Compare("7", "Simplex"));
+            Assert.Single(Analyze("6", "Simplex"));
+            Assert.Equal(new object[] { "No records were found!" }, Ui.Get<ListBox>(form, "listBox1").Items.Cast<object>());
         }
 
         [Fact]
