@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -174,14 +173,6 @@ namespace OptRezAnalyse.Tests
             Assert.Equal(AxisType.Log, pane.XAxis.Type);
         }
 
-        bool Refused(string handler, Control control, string text)
-        {
-            control.Text = text;
-            var e = new CancelEventArgs();
-            Ui.Call(form, handler, control, e);
-            return e.Cancel;
-        }
-
         [Fact]
         public void FieldsAreChecked()
         {
@@ -191,14 +182,14 @@ namespace OptRezAnalyse.Tests
             Ui.Get<TextBox>(form, "textBox4").Text = "8";
             Assert.Equal(new[] { "Please check the fields!" }, Ui.Answering(() => Ui.Get<Button>(form, "button1").PerformClick()));
 
-            Assert.True(Refused("comboBox1_Validating", Ui.Get<ComboBox>(form, "comboBox1"), "1a"));
-            Assert.False(Refused("comboBox1_Validating", Ui.Get<ComboBox>(form, "comboBox1"), "12"));
-            Assert.True(Refused("comboBox11_Validating", Ui.Get<ComboBox>(form, "comboBox11"), "it's"));
-            Assert.True(Refused("textBox5_Validating", Ui.Get<TextBox>(form, "textBox5"), "0"));
-            Assert.True(Refused("textBox5_Validating", Ui.Get<TextBox>(form, "textBox5"), ""));
-            Assert.True(Refused("textBox2_Validating", Ui.Get<TextBox>(form, "textBox2"), "8"));
-            Assert.True(Refused("textBox2_Validating", Ui.Get<TextBox>(form, "textBox2"), "x"));
-            Assert.False(Refused("textBox2_Validating", Ui.Get<TextBox>(form, "textBox2"), "9"));
+            Assert.True(Ui.Refused(form, "comboBox1_Validating", Ui.Get<ComboBox>(form, "comboBox1"), "1a"));
+            Assert.False(Ui.Refused(form, "comboBox1_Validating", Ui.Get<ComboBox>(form, "comboBox1"), "12"));
+            Assert.True(Ui.Refused(form, "comboBox11_Validating", Ui.Get<ComboBox>(form, "comboBox11"), "it's"));
+            Assert.True(Ui.Refused(form, "textBox5_Validating", Ui.Get<TextBox>(form, "textBox5"), "0"));
+            Assert.True(Ui.Refused(form, "textBox5_Validating", Ui.Get<TextBox>(form, "textBox5"), ""));
+            Assert.True(Ui.Refused(form, "textBox2_Validating", Ui.Get<TextBox>(form, "textBox2"), "8"));
+            Assert.True(Ui.Refused(form, "textBox2_Validating", Ui.Get<TextBox>(form, "textBox2"), "x"));
+            Assert.False(Ui.Refused(form, "textBox2_Validating", Ui.Get<TextBox>(form, "textBox2"), "9"));
         }
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.IO;
@@ -93,21 +92,12 @@ namespace OptRezAnalyse.Tests
         {
             var step = Ui.Get<TextBox>(form, "textBox1");
             foreach (string text in new[] { "0", "", "ten" })
-            {
-                step.Text = text;
-                var e = new CancelEventArgs();
-                Ui.Call(form, "textBox1_Validating", step, e);
-                Assert.True(e.Cancel, text);
-            }
-            step.Text = "-20";
-            Ui.Call(form, "textBox1_Validating", step, new CancelEventArgs());
+                Assert.True(Ui.Refused(form, "textBox1_Validating", step, text), text);
+            Ui.Refused(form, "textBox1_Validating", step, "-20");
             Assert.Equal("20", step.Text);
 
             var profile = Ui.Get<ComboBox>(form, "comboBox1");
-            profile.Text = "it's";
-            var check = new CancelEventArgs();
-            Ui.Call(form, "comboBox1_Validating", profile, check);
-            Assert.True(check.Cancel);
+            Assert.True(Ui.Refused(form, "comboBox1_Validating", profile, "it's"));
             Assert.Equal("' character is not allowed!", Ui.Get<ErrorProvider>(form, "errorProvider1").GetError(profile));
         }
     }

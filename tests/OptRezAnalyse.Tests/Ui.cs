@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -94,6 +95,15 @@ insert into Data(id_optimization, x_value, y_value) values
         public static object Call(object form, string method, params object[] args)
         {
             return form.GetType().GetMethod(method, Private).Invoke(form, args);
+        }
+
+        /// <summary>Sets the control's text and runs the form's Validating handler on it; returns whether it cancelled.</summary>
+        public static bool Refused(Form form, string handler, Control control, string text)
+        {
+            control.Text = text;
+            var e = new CancelEventArgs();
+            Call(form, handler, control, e);
+            return e.Cancel;
         }
 
         /// <summary>Runs the action, answering every message box it shows with Yes; returns the boxes' texts.</summary>
