@@ -104,8 +104,15 @@ namespace OptRezAnalyse
             }
             catch (Exception ex)
             {
-                dr.Close();
-                tran.Rollback();
+                // A failed Open leaves dr and tran unset.
+                if (dr != null)
+                {
+                    dr.Close();
+                }
+                if (tran != null)
+                {
+                    tran.Rollback();
+                }
                 con.Close();
                 MessageBox.Show("An error occurred. Failed to read profiles' names from database! Detailed information:" + ex.ToString(),
                     "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);

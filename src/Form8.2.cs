@@ -42,9 +42,19 @@ namespace OptRezAnalyse
             {
                 // On failure the same cleanup order runs, and the list is left with whatever items
                 // were added before the error.
-                dr.Close();
-
-                tran.Rollback();
+                // A failed Open leaves dr unset or an earlier closed reader, and tran unset or an
+                // earlier committed transaction, so a failed rollback is ignored.
+                if (dr != null)
+                {
+                    dr.Close();
+                }
+                try
+                {
+                    tran.Rollback();
+                }
+                catch
+                {
+                }
                 con.Close();
                 MessageBox.Show("An error occurred. Failed to read number of reactions from database! Detailed information:" + e.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -76,9 +86,17 @@ namespace OptRezAnalyse
             }
             catch (Exception e)
             {
-                dr.Close();
-
-                tran.Rollback();
+                if (dr != null)
+                {
+                    dr.Close();
+                }
+                try
+                {
+                    tran.Rollback();
+                }
+                catch
+                {
+                }
                 con.Close();
                 MessageBox.Show("An error occurred. Failed to read number of parameters from database! Detailed information:" + e.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -110,9 +128,17 @@ namespace OptRezAnalyse
             }
             catch (Exception e)
             {
-                dr.Close();
-
-                tran.Rollback();
+                if (dr != null)
+                {
+                    dr.Close();
+                }
+                try
+                {
+                    tran.Rollback();
+                }
+                catch
+                {
+                }
                 con.Close();
                 MessageBox.Show("An error occurred. Failed to read number of variable parameters from database! Detailed information:" + e.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -144,9 +170,17 @@ namespace OptRezAnalyse
             }
             catch (Exception e)
             {
-                dr.Close();
-
-                tran.Rollback();
+                if (dr != null)
+                {
+                    dr.Close();
+                }
+                try
+                {
+                    tran.Rollback();
+                }
+                catch
+                {
+                }
                 con.Close();
                 MessageBox.Show("An error occurred. Failed to read methods from database! Detailed information:" + e.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -181,9 +215,17 @@ namespace OptRezAnalyse
             }
             catch (Exception e)
             {
-                dr.Close();
-
-                tran.Rollback();
+                if (dr != null)
+                {
+                    dr.Close();
+                }
+                try
+                {
+                    tran.Rollback();
+                }
+                catch
+                {
+                }
                 con.Close();
                 MessageBox.Show("An error occurred. Failed to read X axis titles from database! Detailed information:" + e.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -217,9 +259,17 @@ namespace OptRezAnalyse
             }
             catch (Exception e)
             {
-                dr.Close();
-
-                tran.Rollback();
+                if (dr != null)
+                {
+                    dr.Close();
+                }
+                try
+                {
+                    tran.Rollback();
+                }
+                catch
+                {
+                }
                 con.Close();
                 MessageBox.Show("An error occurred. Failed to read Y axis titles from database! Detailed information:" + e.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -251,9 +301,17 @@ namespace OptRezAnalyse
             }
             catch (Exception e)
             {
-                dr.Close();
-
-                tran.Rollback();
+                if (dr != null)
+                {
+                    dr.Close();
+                }
+                try
+                {
+                    tran.Rollback();
+                }
+                catch
+                {
+                }
                 con.Close();
                 MessageBox.Show("An error occurred. Failed to read number of metabolites from database! Detailed information:" + e.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -285,9 +343,17 @@ namespace OptRezAnalyse
             }
             catch (Exception e)
             {
-                dr.Close();
-
-                tran.Rollback();
+                if (dr != null)
+                {
+                    dr.Close();
+                }
+                try
+                {
+                    tran.Rollback();
+                }
+                catch
+                {
+                }
                 con.Close();
                 MessageBox.Show("An error occurred. Failed to read number of reactions from database! Detailed information:" + e.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -319,9 +385,17 @@ namespace OptRezAnalyse
             }
             catch (Exception e)
             {
-                dr.Close();
-
-                tran.Rollback();
+                if (dr != null)
+                {
+                    dr.Close();
+                }
+                try
+                {
+                    tran.Rollback();
+                }
+                catch
+                {
+                }
                 con.Close();
                 MessageBox.Show("An error occurred. Failed to read number of parameters from database! Detailed information:" + e.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -353,9 +427,17 @@ namespace OptRezAnalyse
             }
             catch (Exception e)
             {
-                dr.Close();
-
-                tran.Rollback();
+                if (dr != null)
+                {
+                    dr.Close();
+                }
+                try
+                {
+                    tran.Rollback();
+                }
+                catch
+                {
+                }
                 con.Close();
                 MessageBox.Show("An error occurred. Failed to read number of variable parameters from database! Detailed information:" + e.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -387,9 +469,17 @@ namespace OptRezAnalyse
             }
             catch (Exception e)
             {
-                dr.Close();
-
-                tran.Rollback();
+                if (dr != null)
+                {
+                    dr.Close();
+                }
+                try
+                {
+                    tran.Rollback();
+                }
+                catch
+                {
+                }
                 con.Close();
                 MessageBox.Show("An error occurred. Failed to read methods from database! Detailed information:" + e.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -433,9 +523,17 @@ namespace OptRezAnalyse
             }
             catch (Exception e)
             {
-                dr.Close();
-
-                tran.Rollback();
+                if (dr != null)
+                {
+                    dr.Close();
+                }
+                try
+                {
+                    tran.Rollback();
+                }
+                catch
+                {
+                }
                 con.Close();
                 MessageBox.Show("An error occurred. Failed to read X axis titles from database! Detailed information:" + e.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -477,9 +575,17 @@ namespace OptRezAnalyse
             }
             catch (Exception e)
             {
-                dr.Close();
-
-                tran.Rollback();
+                if (dr != null)
+                {
+                    dr.Close();
+                }
+                try
+                {
+                    tran.Rollback();
+                }
+                catch
+                {
+                }
                 con.Close();
                 MessageBox.Show("An error occurred. Failed to read Y axis titles from database! Detailed information:" + e.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -512,9 +618,17 @@ namespace OptRezAnalyse
             }
             catch (Exception e)
             {
-                dr.Close();
-
-                tran.Rollback();
+                if (dr != null)
+                {
+                    dr.Close();
+                }
+                try
+                {
+                    tran.Rollback();
+                }
+                catch
+                {
+                }
                 con.Close();
                 MessageBox.Show("An error occurred. Failed to read methods from database! Detailed information:" + e.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }

@@ -1236,9 +1236,7 @@ namespace OptRezAnalyse
 							}
 							catch (Exception ex)
 							{
-								// The outer catch also closes dr. If the failure happened before
-								// any reader was opened on this form, that call can throw, because
-								// dr may not have been assigned.
+								// dr was assigned by this click's first query.
 								this.dr.Close();
 								try
 								{
@@ -1268,7 +1266,11 @@ namespace OptRezAnalyse
 					}
 					catch (Exception ex)
 					{
-						this.dr.Close();
+						// dr is unset when no reader was ever opened on this form.
+						if (this.dr != null)
+						{
+							this.dr.Close();
+						}
 						try
 						{
 							this.tran.Rollback();

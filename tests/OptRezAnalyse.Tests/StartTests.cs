@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -43,6 +44,34 @@ namespace OptRezAnalyse.Tests
             foreach (string box in new[] { "comboBox5", "comboBox11", "comboBox18" })
                 Assert.Equal(new[] { "Genetic", "Gradient" }, Ui.Get<ComboBox>(form8, box).Items.Cast<string>());
             Assert.Contains("Blue", Ui.Get<ComboBox>(form8, "comboBox8").Items.Cast<string>());
+        }
+
+        [Fact]
+        public void AMissingDatabaseIsReportedAndTheWindowsStayOpen()
+        {
+            Ui.Database(Ui.Sample);
+            using (var form8 = new Form8())
+            {
+                form8.Show();
+                File.Delete("OptRezAnalyse.sdf");
+                Assert.Equal(2, Ui.Answering(() => Ui.Get<ComboBox>(form8, "comboBox5").Text = "Genetic").Count);
+            }
+
+            Form10 form10 = null;
+            Assert.StartsWith("An error occurred. Failed to read profiles' names", Ui.Answering(() => form10 = new Form10()).Single());
+            form10.Dispose();
+            Form8 empty = null;
+            Assert.Equal(11, Ui.Answering(() => empty = new Form8()).Count(text => text.StartsWith("An error occurred.")));
+            using (empty)
+            {
+                empty.Show();
+                Ui.Answering(() =>
+                {
+                    foreach (string box in new[] { "comboBox15", "comboBox14", "comboBox13", "comboBox12", "comboBox11", "comboBox10", "comboBox9", "comboBox18" })
+                        Ui.Get<ComboBox>(empty, box).Text = "1";
+                });
+                Assert.StartsWith("An error occurred. Failed to calculate!", Ui.Answering(() => Ui.Get<Button>(empty, "button3").PerformClick()).Last());
+            }
         }
     }
 }
