@@ -401,20 +401,27 @@ namespace OptRezAnalyse
 
         /// <summary>
         /// The color applies to the series last picked in listBox2. Until a series is picked,
-        /// global_color_index is 0, which is the first series.
+        /// global_color_index is 0, which is the first series. Before a profile is calculated
+        /// there is no series, and the pick is ignored.
         /// </summary>
         private void comboBox2_SelectedIndexChanged(object sender, EventArgs e)
         {
-            series_colors[global_color_index] = comboBox2.SelectedItem.ToString();
-            CreateLineGraph();
+            if (global_color_index < series_colors.Count)
+            {
+                series_colors[global_color_index] = comboBox2.SelectedItem.ToString();
+                CreateLineGraph();
+            }
         }
 
         private void listBox2_SelectedIndexChanged(object sender, EventArgs e)
         {
             // The picked text is turned back into an index through listBox1, so series names must
-            // be unique for this to reach the right series.
-            global_color_index = listBox1.Items.IndexOf(listBox2.SelectedItem.ToString());
-            comboBox2.SelectedItem = series_colors[global_color_index];
+            // be unique for this to reach the right series. Clearing the list leaves no item.
+            if (listBox2.SelectedItem != null)
+            {
+                global_color_index = listBox1.Items.IndexOf(listBox2.SelectedItem.ToString());
+                comboBox2.SelectedItem = series_colors[global_color_index];
+            }
         }
 
         /// <summary>
@@ -724,6 +731,13 @@ namespace OptRezAnalyse
                                     c = c + 1;
                                 }
                             }
+                        }
+                        // A last run of a single row is still held in X and Y.
+                        if (X != -1)
+                        {
+                            points.Add(new PointPairList());
+                            points[c].Add(X, Y);
+                            X = Y = -1;
                         }
 
                         // Resampling: every run is mapped onto one grid of x values that starts at

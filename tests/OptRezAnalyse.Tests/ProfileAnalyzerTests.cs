@@ -43,6 +43,21 @@ namespace OptRezAnalyse.Tests
         }
 
         [Fact]
+        public void ASingleRowLastRunIsItsOwnSeriesAndNotPartOfTheNextProfile()
+        {
+            Ui.Database(Ui.Sample + @"
+insert into Profile values (4, 'Short last', 1, 10, 20, 30, 5, 'Time', 'Fitness');
+insert into Optimization values (9, 4), (10, 4), (11, 4);
+insert into Data(id_optimization, x_value, y_value) values (9, 0, 10), (9, 100, 40), (10, 0, 12), (10, 100, 35), (11, 100, 99);");
+            Ui.Call(form, "initcomboBox1");
+            Ui.Answering(() => Ui.Get<ComboBox>(form, "comboBox1").SelectedItem = "Short last");
+            Assert.Equal(new[] { "Series 1", "Series 2", "Series 3", "Average" }, Ui.Get<ListBox>(form, "listBox1").Items.Cast<string>());
+
+            Analyse();
+            Assert.Equal(10.0, Ui.Get<DataTable>(form, "norm_value").Rows[0][1]);
+        }
+
+        [Fact]
         public void ReportHoldsTheGridTheRunsAndTheStatistics()
         {
             string name = Ui.Report(form, "profile_report", "_Genetic profile.txt");
@@ -58,6 +73,7 @@ namespace OptRezAnalyse.Tests
         [Fact]
         public void SelectedSeriesAloneAreDrawnInTheirColour()
         {
+            Ui.Get<ComboBox>(form, "comboBox2").SelectedItem = "Blue";
             Analyse();
             Ui.Get<ListBox>(form, "listBox1").SetSelected(1, true);
             Assert.Equal(new[] { "Series 2" }, Ui.Get<ListBox>(form, "listBox2").Items.Cast<string>());
