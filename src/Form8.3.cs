@@ -15,6 +15,12 @@ namespace OptRezAnalyse
         /// </summary>
         private void button2_Click(object sender, EventArgs e)
         {
+            // Every series below parses the chosen references.
+            if (!ReferencesAreNumbers())
+            {
+                MessageBox.Show("One of the best value options and initial value options must be selected and corresponding input fields must be filled with numeric values!", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
             // finish carries over between selected items. Each later search starts just after the
             // previous block ended, so the selected numbers must appear in the same order as their
             // blocks in the table.
@@ -300,9 +306,8 @@ namespace OptRezAnalyse
                                 {
                                     if (int.Parse(avg_value.Rows[j][2].ToString()) == int.Parse(listBox1.SelectedItems[i].ToString()))
                                     {
-                                        // Here start is one row past the first matching row. In
-                                        // the branch above it is the matching row itself.
-                                        start = j + 1;
+                                        // start is the first matching row, as in the branch above.
+                                        start = j;
                                         for (k = j; k < avg_value.Rows.Count; k++)
                                         {
                                             if (int.Parse(avg_value.Rows[k][2].ToString()) != int.Parse(listBox1.SelectedItems[i].ToString()))
@@ -556,13 +561,17 @@ namespace OptRezAnalyse
         /// <summary>
         /// global_color_index records which series a later colour choice applies to. series_colors
         /// has an entry for every item in listBox2, because both are filled in the same loop.
+        /// Clearing listBox2 leaves no selection, and nothing is picked.
         /// </summary>
         private void listBox2_SelectedIndexChanged(object sender, EventArgs e)
         {
-            global_color_index = listBox2.SelectedIndex;
-            // Assigning a different colour here raises comboBox8's change event, which rebuilds
-            // the chart.
-            comboBox8.SelectedItem = series_colors[listBox2.SelectedIndex];
+            if (listBox2.SelectedIndex != -1)
+            {
+                global_color_index = listBox2.SelectedIndex;
+                // Assigning a different colour here raises comboBox8's change event, which rebuilds
+                // the chart.
+                comboBox8.SelectedItem = series_colors[listBox2.SelectedIndex];
+            }
         }
 
         /// <summary>

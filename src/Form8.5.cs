@@ -11,6 +11,17 @@ namespace OptRezAnalyse
     {
         #region Validation region: validation, selectedindex changed, variables change
 
+        /// <summary>
+        /// Whether a best value option and an initial value option are chosen and their fields
+        /// hold numbers.
+        /// </summary>
+        private bool ReferencesAreNumbers()
+        {
+            double value;
+            return (radioButton1.Checked && double.TryParse(textBox1.Text, out value) || radioButton2.Checked && double.TryParse(textBox2.Text, out value))
+                && (radioButton3.Checked && double.TryParse(textBox3.Text, out value) || radioButton4.Checked && double.TryParse(textBox4.Text, out value));
+        }
+
         //Initial value and last best value
         private void textBox2_Validating(object sender, CancelEventArgs e)
         {

@@ -19,9 +19,8 @@ namespace OptRezAnalyse {
             // in red and the second in blue.
             if (compare) {
                 // Both a top reference (textBox1 or textBox2) and a zero reference (textBox3 or
-                // textBox4) must be chosen and non-empty. Only emptiness is checked here;
-                // double.Parse below throws a FormatException on text that is not a number.
-                if ((this.radioButton1.Checked && textBox1.Text != "" || this.radioButton2.Checked && textBox2.Text != "") && (this.radioButton3.Checked && textBox3.Text != "" || this.radioButton4.Checked && textBox4.Text != "")) {
+                // textBox4) must be chosen and hold numbers.
+                if (ReferencesAreNumbers()) {
                     // At least three rows are required because each method's first row is not
                     // plotted as a point of its own.
                     if (avg_value.Rows.Count > 2) {

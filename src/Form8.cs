@@ -454,13 +454,13 @@ namespace OptRezAnalyse
                                         {
                                             // tmp_indexx marks where the current group's rows
                                             // begin in avg_value, which keeps rows from all
-                                            // groups. It is moved to the first row whose
-                                            // var_param_number differs from the one at the old
-                                            // position.
-                                            string tmp_4 = avg_value.Rows[tmp_indexx][2].ToString();
-                                            for (int zz_ = tmp_indexx; zz_ < avg_value.Rows.Count; zz_++)
+                                            // groups. It is moved to the first row of the group
+                                            // just finished (the previous row's), or to the end
+                                            // when that group, of a single run, has no rows.
+                                            string tmp_4 = tmp_var_param_number[tmp_count].ToString();
+                                            for (int zz_ = tmp_indexx; zz_ <= avg_value.Rows.Count; zz_++)
                                             {
-                                                if (tmp_4 != avg_value.Rows[zz_][2].ToString())
+                                                if (zz_ == avg_value.Rows.Count || tmp_4 == avg_value.Rows[zz_][2].ToString())
                                                 {
                                                     tmp_indexx = zz_;
                                                     break;
@@ -471,7 +471,7 @@ namespace OptRezAnalyse
                                             // columns followed by average, standard deviation,
                                             // standard error and confidence interval; column 2
                                             // (var_param_number) is skipped.
-                                            StreamWriter sw = new StreamWriter(saveFileDialog1.FileName + "_adjustable_parameter_number_" + avg_value.Rows[tmp_indexx][2].ToString() + ".txt");
+                                            StreamWriter sw = new StreamWriter(saveFileDialog1.FileName + "_adjustable_parameter_number_" + tmp_4 + ".txt");
                                             for (int zz = 0; zz < norm_value.Columns.Count; zz++)
                                             {
                                                 sw.Write(norm_value.Columns[zz].ColumnName + "\t");
@@ -520,6 +520,13 @@ namespace OptRezAnalyse
                                         norm_value.Clear();
                                     }
                                 }
+                            }
+                            // A last group of a single row is still parked in X and Y.
+                            if (X != -1)
+                            {
+                                points.Add(new PointPairList());
+                                points[tmp2].Add(X, Y);
+                                X = Y = -1;
                             }
                             //check: close the last group, if a run was read
                             if (norm_value.Rows.Count == 0 && points.Count > 0)
@@ -665,16 +672,17 @@ namespace OptRezAnalyse
                                 // saving for levemberg 95% standard error-start
                                 if (saveFileDialog1.FileName != "")
                                 {
-                                    string tmp_4 = avg_value.Rows[tmp_indexx][2].ToString();
-                                    for (int zz_ = tmp_indexx; zz_ < avg_value.Rows.Count; zz_++)
+                                    // The last group is the last row's.
+                                    string tmp_4 = tmp_var_param_number[1 - tmp_count].ToString();
+                                    for (int zz_ = tmp_indexx; zz_ <= avg_value.Rows.Count; zz_++)
                                     {
-                                        if (tmp_4 != avg_value.Rows[zz_][2].ToString())
+                                        if (zz_ == avg_value.Rows.Count || tmp_4 == avg_value.Rows[zz_][2].ToString())
                                         {
                                             tmp_indexx = zz_;
                                             break;
                                         }
                                     }
-                                    StreamWriter sw = new StreamWriter(saveFileDialog1.FileName + "_adjustable_parameter_number_" + avg_value.Rows[tmp_indexx][2].ToString() + ".txt");
+                                    StreamWriter sw = new StreamWriter(saveFileDialog1.FileName + "_adjustable_parameter_number_" + tmp_4 + ".txt");
                                     for (int zz = 0; zz < norm_value.Columns.Count; zz++)
                                     {
                                         sw.Write(norm_value.Columns[zz].ColumnName + "\t");

@@ -136,6 +136,9 @@ namespace OptRezAnalyse.Tests
 
             Ui.Get<RadioButton>(form, "radioButton8").Checked = true;
             Assert.Equal(2, pane.CurveList.OfType<ErrorBarItem>().Count());
+
+            Ui.Get<TextBox>(form, "textBox2").Text = "abc";
+            Assert.StartsWith("One of the best value and initial value options", Ui.Answering(() => Ui.Get<Button>(form, "button4").PerformClick()).Single());
         }
 
         [Fact]
@@ -149,7 +152,7 @@ namespace OptRezAnalyse.Tests
             Assert.Equal(new[] { "5", "7" }, groups.Items.Cast<string>());
             Assert.Equal(new[] { "7" }, groups.SelectedItems.Cast<string>());
             Assert.Equal(new[] { "Series: 7 variable parameters", "" }, pane.CurveList.Select(c => c.Label.Text));
-            Assert.Equal(new[] { "0.01/0", "50.01/9.5", "100.01/22.5", "150.01/22.5", "200.01/35", "250.01/35" }, Ui.Points(pane.CurveList[0]));
+            Assert.Equal(new[] { "0.01/0", "0.01/0", "50.01/9.5", "100.01/22.5", "150.01/22.5", "200.01/35", "250.01/35" }, Ui.Points(pane.CurveList[0]));
             Assert.StartsWith("x_value\tlist0\tlist1\tlist2\taverage\t", File.ReadAllLines(name + "_adjustable_parameter_number_5.txt")[0]);
             Assert.StartsWith("x_value\tlist0\tlist1\taverage\t", File.ReadAllLines(name + "_adjustable_parameter_number_7.txt")[0]);
 
@@ -161,6 +164,29 @@ namespace OptRezAnalyse.Tests
             Ui.Get<ListBox>(form, "listBox2").SelectedIndex = 1;
             Ui.Get<ComboBox>(form, "comboBox8").SelectedItem = "Green";
             Assert.Equal(Color.FromName("Green"), pane.CurveList[1].Color);
+
+            Ui.Get<RadioButton>(form, "radioButton3").Checked = true;
+            Assert.StartsWith("One of the best value options", Ui.Answering(() => Ui.Get<Button>(form, "button2").PerformClick()).Single());
+        }
+
+        [Fact]
+        public void GroupsOfOneRowOrOneRunAreDrawnAndReportedUnderTheirOwnNumber()
+        {
+            Ui.Database(Ui.Sample + @"
+insert into Profile values (4, 'Genetic six', 1, 10, 20, 30, 6, 'Time', 'Fitness'), (5, 'Genetic eight', 1, 10, 20, 30, 8, 'Time', 'Fitness'),
+ (6, 'Genetic nine', 1, 10, 20, 30, 9, 'Time', 'Fitness');
+insert into Optimization values (9, 4), (10, 4), (11, 5), (12, 6);
+insert into Data(id_optimization, x_value, y_value) values (9, 0, 10), (9, 100, 20), (10, 0, 10), (10, 10, 30),
+ (11, 0, 10), (11, 100, 30), (11, 200, 50), (12, 0, 20);");
+            string name = Ui.Report(form, "single_report", "_adjustable_parameter_number_7.txt", "_adjustable_parameter_number_8.txt", "_adjustable_parameter_number_9.txt");
+
+            // Group 6 is averaged at its start only: its second run ends before the first step. Group 8 has one run, group 9 one row.
+            Assert.Single(Analyze("6"));
+            Assert.Equal(new[] { "5", "6", "7" }, Ui.Get<ListBox>(form, "listBox1").Items.Cast<string>());
+            Assert.Equal(new[] { "0.01/0", "0.01/0" }, Ui.Points(pane.CurveList[0]));
+            Assert.StartsWith("x_value\tlist0\tlist1\taverage\t", File.ReadAllLines(name + "_adjustable_parameter_number_7.txt")[0]);
+            Assert.StartsWith("x_value\tlist0\taverage\t", File.ReadAllLines(name + "_adjustable_parameter_number_8.txt")[0]);
+            Assert.Equal("0.01\t0\t", File.ReadAllLines(name + "_adjustable_parameter_number_9.txt")[1]);
         }
 
         [Fact]
