@@ -139,9 +139,8 @@ namespace OptRezAnalyse
 									{
 										newList = false;
 										this.points.Add(new PointPairList());
-										// X == -1.0 marks "nothing parked". The field is not reset
-										// in this method, so a value carried over from an earlier
-										// click would be added here as well.
+										// X == -1.0 marks "nothing parked". A row that the last
+										// method parks is replayed after the loop.
 										if (this.X != -1.0)
 										{
 											this.points[listIndex].Add(this.X, this.Y);
@@ -340,17 +339,18 @@ namespace OptRezAnalyse
 											this.avg_value.Rows.Add(dataRow);
 											i++;
 										}
-										// The last averaged row names the method just finished.
-										// Its block-wide maximum is limited to the first
-										// best_value_index points of each run, or all points when
-										// that index is 0 or out of range for that run.
-										if (this.comboBox11.Text == this.avg_value.Rows[this.avg_value.Rows.Count - 1][2].ToString())
+										// The previous row names the method just finished, whose
+										// runs may have left no averaged row. Its block-wide
+										// maximum is limited to the first best_value_index points
+										// of each run, or all points when that index is 0, -1 (no
+										// row averaged) or out of range for that run.
+										if (this.comboBox11.Text == methodNames[rowParity])
 										{
 											this.label25.Text = this.comboBox11.Text;
 											i = 0;
 											while (i < this.points.Count)
 											{
-												if (this.best_value_index < this.points[i].Count && this.best_value_index != 0)
+												if (this.best_value_index < this.points[i].Count && this.best_value_index > 0)
 												{
 													j = 0;
 													while (j < this.best_value_index)
@@ -384,7 +384,7 @@ namespace OptRezAnalyse
 											i = 0;
 											while (i < this.points.Count)
 											{
-												if (this.best_value_index < this.points[i].Count && this.best_value_index != 0)
+												if (this.best_value_index < this.points[i].Count && this.best_value_index > 0)
 												{
 													j = 0;
 													while (j < this.best_value_index)
@@ -419,7 +419,7 @@ namespace OptRezAnalyse
 											// columns are skipped past the end of avg_value,
 											// because that table can have fewer rows than
 											// norm_value.
-											StreamWriter writer = new StreamWriter(this.saveFileDialog1.FileName + "_" + this.avg_value.Rows[0][2].ToString() + ".txt");
+											StreamWriter writer = new StreamWriter(this.saveFileDialog1.FileName + "_" + methodNames[rowParity] + ".txt");
 											i = 0;
 											while (i < this.norm_value.Columns.Count)
 											{
@@ -466,7 +466,15 @@ namespace OptRezAnalyse
 										newList = true;
 										listIndex = 0;
 										this.norm_value.Clear();
+										this.best_value_index = 0;
 									}
+								}
+								// A last method of a single row is still parked in X and Y.
+								if (this.X != -1.0)
+								{
+									this.points.Add(new PointPairList());
+									this.points[listIndex].Add(this.X, this.Y);
+									this.X = (this.Y = -1.0);
 								}
 								// The last method's block is never closed by a method change
 								// inside the loop, so it is processed here the same way. If
@@ -617,13 +625,14 @@ namespace OptRezAnalyse
 										this.avg_value.Rows.Add(dataRow);
 										i++;
 									}
-									if (this.comboBox18.Text == this.avg_value.Rows[this.avg_value.Rows.Count - 1][2].ToString())
+									// The last row names the last method.
+									if (this.comboBox18.Text == methodNames[1 - rowParity])
 									{
 										this.label29.Text = this.comboBox18.Text;
 										i = 0;
 										while (i < this.points.Count)
 										{
-											if (this.best_value_index < this.points[i].Count && this.best_value_index != 0)
+											if (this.best_value_index < this.points[i].Count && this.best_value_index > 0)
 											{
 												j = 0;
 												while (j < this.best_value_index)
@@ -657,7 +666,7 @@ namespace OptRezAnalyse
 										i = 0;
 										while (i < this.points.Count)
 										{
-											if (this.best_value_index < this.points[i].Count && this.best_value_index != 0)
+											if (this.best_value_index < this.points[i].Count && this.best_value_index > 0)
 											{
 												j = 0;
 												while (j < this.best_value_index)
@@ -687,17 +696,18 @@ namespace OptRezAnalyse
 									}
 									if (this.saveFileDialog1.FileName != "")
 									{
-										StreamWriter writer = new StreamWriter(this.saveFileDialog1.FileName + "_" + this.avg_value.Rows[this.avg_value.Rows.Count - 1][2].ToString() + ".txt");
+										StreamWriter writer = new StreamWriter(this.saveFileDialog1.FileName + "_" + methodNames[1 - rowParity] + ".txt");
 										// avg_value holds both methods' rows one after the other,
-										// so offset skips to the first row of the second method.
-										// That lets that method's statistics line up with its own
-										// norm_value rows in the file.
-										int offset = 0;
-										string firstMethod = this.avg_value.Rows[0][2].ToString();
+										// so offset skips to the first row of the last method, or
+										// past the end when it has none. That lets that method's
+										// statistics line up with its own norm_value rows in the
+										// file.
+										int offset = this.avg_value.Rows.Count;
+										string lastMethod = methodNames[1 - rowParity];
 										i = 0;
 										while (i < this.avg_value.Rows.Count)
 										{
-											if (firstMethod != this.avg_value.Rows[i][2].ToString())
+											if (lastMethod == this.avg_value.Rows[i][2].ToString())
 											{
 												offset = i;
 												break;

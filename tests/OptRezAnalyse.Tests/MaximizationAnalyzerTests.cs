@@ -102,6 +102,37 @@ namespace OptRezAnalyse.Tests
         }
 
         [Fact]
+        public void MethodsOfOneRunOrOneRowGetTheirOwnBestValuesAndReports()
+        {
+            Ui.Database(Ui.Sample + @"
+insert into Profile values (4, 'Genetic six', 1, 10, 20, 30, 6, 'Time', 'Fitness'), (5, 'Gradient six', 2, 10, 20, 30, 6, 'Time', 'Fitness'),
+ (6, 'Gradient seven', 2, 10, 20, 30, 7, 'Time', 'Fitness'), (7, 'Genetic eight', 1, 10, 20, 30, 8, 'Time', 'Fitness'),
+ (8, 'Gradient eight', 2, 10, 20, 30, 8, 'Time', 'Fitness');
+insert into Optimization values (9, 4), (10, 5), (11, 5), (12, 6), (13, 7), (14, 7), (15, 8), (16, 8);
+insert into Data(id_optimization, x_value, y_value) values (9, 0, 10), (9, 100, 50), (9, 200, 70),
+ (10, 0, 10), (10, 100, 40), (10, 200, 60), (10, 300, 60), (11, 0, 12), (11, 100, 45), (11, 200, 65), (11, 300, 65), (12, 0, 40),
+ (13, 0, 10), (13, 100, 30), (13, 200, 60), (13, 300, 70), (14, 0, 10), (14, 100, 20),
+ (15, 0, 10), (15, 100, 20), (15, 200, 80), (15, 300, 90), (16, 0, 12), (16, 100, 25), (16, 200, 85), (16, 300, 90);");
+            string name = Ui.Report(form, "single_comparison", "_Genetic.txt", "_Gradient.txt");
+
+            // Genetic has one run of 6, which has no average.
+            Assert.Single(Compare("6"));
+            Assert.Equal(new[] { "Genetic", "70", "Gradient", "65" }, new[] { Text("label25"), Text("label26"), Text("label29"), Text("label30") });
+            Assert.Equal("Gradient", pane.CurveList[0].Label.Text);
+            Assert.StartsWith("x_value\tlist0\taverage\t", File.ReadAllLines(name + "_Genetic.txt")[0]);
+
+            // Gradient has one row of 7.
+            Assert.Single(Compare("7"));
+            Assert.Equal(new[] { "Gradient", "40" }, new[] { Text("label29"), Text("label30") });
+            Assert.StartsWith("x_value\tlist0\taverage\t", File.ReadAllLines(name + "_Gradient.txt")[0]);
+            Assert.StartsWith("x_value\tlist0\tlist1\taverage\t", File.ReadAllLines(name + "_Genetic.txt")[0]);
+
+            // Only one Genetic run of 8 reaches 100.01, which limits Genetic's best value, not Gradient's.
+            Compare("8");
+            Assert.Equal("90", Text("label30"));
+        }
+
+        [Fact]
         public void StepwiseComparisonOfOneMethodDrawsItsOwnSteps()
         {
             Compare("5");
