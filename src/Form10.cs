@@ -82,7 +82,7 @@ namespace OptRezAnalyse
 
         private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
         {
-            my_function();
+            CalculateProfile();
         }
 
         private void initcomboBox1()
@@ -647,7 +647,7 @@ namespace OptRezAnalyse
             }
         }
 
-        private void my_function()
+        private void CalculateProfile()
         {
             //if only one profile is chosen
             if (comboBox1.SelectedIndex != -1)
@@ -679,10 +679,10 @@ namespace OptRezAnalyse
                         listBox2.Items.Clear();
 
                         checkBox3.Checked = true;//show points with average on the same graph
-                        int c = 0;
+                        int run_index = 0;
                         bool first = true;
                         int[] id_opt = new int[2];
-                        int sw = 0;
+                        int row_parity = 0;
 
                         //reads points from db
                         while (dr.Read())
@@ -692,15 +692,15 @@ namespace OptRezAnalyse
                             graphPane.Title.Text = dr["y_title"].ToString() + " dependence on " + dr["x_title"].ToString();
 
                             //points with the same id_optimization belongs to one profile, so otherwise points should be assigned to different list
-                            if (sw == 0)
+                            if (row_parity == 0)
                             {
                                 id_opt[0] = int.Parse(dr["id_optimization"].ToString());
-                                sw = 1;
+                                row_parity = 1;
                             }
                             else
                             {
                                 id_opt[1] = int.Parse(dr["id_optimization"].ToString());
-                                sw = 0;
+                                row_parity = 0;
                             }
 
                             // When a new run starts, its list is created and the row that
@@ -712,23 +712,23 @@ namespace OptRezAnalyse
                                 points.Add(new PointPairList());
                                 if (X != -1)
                                 {
-                                    points[c].Add(X, Y);
+                                    points[run_index].Add(X, Y);
                                     // X and Y are fields and outlive this call; -1 marks that no
                                     // row is being held.
                                     X = Y = -1;
                                 }
-                                points[c].Add(double.Parse(dr["x_value"].ToString()), double.Parse(dr["y_value"].ToString()));
+                                points[run_index].Add(double.Parse(dr["x_value"].ToString()), double.Parse(dr["y_value"].ToString()));
                             }
                             else
                             {
                                 if (id_opt[1] == id_opt[0])
-                                    points[c].Add(double.Parse(dr["x_value"].ToString()), double.Parse(dr["y_value"].ToString()));
+                                    points[run_index].Add(double.Parse(dr["x_value"].ToString()), double.Parse(dr["y_value"].ToString()));
                                 else
                                 {
                                     X = double.Parse(dr["x_value"].ToString());
                                     Y = double.Parse(dr["y_value"].ToString());
                                     first = true;
-                                    c = c + 1;
+                                    run_index = run_index + 1;
                                 }
                             }
                         }
@@ -736,7 +736,7 @@ namespace OptRezAnalyse
                         if (X != -1)
                         {
                             points.Add(new PointPairList());
-                            points[c].Add(X, Y);
+                            points[run_index].Add(X, Y);
                             X = Y = -1;
                         }
 
@@ -757,10 +757,10 @@ namespace OptRezAnalyse
 
                             //normalizes all values with respect to X axis
                             //columns on the right hand side contains Y axis values
-                            DataRow dr1 = norm_value.NewRow();
+                            DataRow new_row = norm_value.NewRow();
                             //adds beginning of data
-                            dr1[0] = 0.01;
-                            norm_value.Rows.Add(dr1);
+                            new_row[0] = 0.01;
+                            norm_value.Rows.Add(new_row);
 
                             // Runs are filled one column at a time, and j moves forward through
                             // run i's samples without going back.
@@ -769,13 +769,13 @@ namespace OptRezAnalyse
                                 for (int j = 0; j < points[i].Count; j++)
                                 {
                                     //searches for a row where 'i'th profile Y axis value column contains empty string
-                                    int map1 = 0;
+                                    int empty_row = 0;
                                     for (int k = 0; k < norm_value.Rows.Count; k++)
                                     {
                                         if (norm_value.Rows[k][i + 1].ToString() == "")
                                         {
 
-                                            map1 = k;
+                                            empty_row = k;
                                             break;
                                         }
                                     }
@@ -789,13 +789,13 @@ namespace OptRezAnalyse
                                         // the run is held at its last known value until that time.
                                         // The very first sample has no predecessor, so it uses its
                                         // own Y.
-                                        if (points[i][k].X >= double.Parse(norm_value.Rows[map1][0].ToString()))
+                                        if (points[i][k].X >= double.Parse(norm_value.Rows[empty_row][0].ToString()))
                                         {
                                             if (k != 0)
-                                                norm_value.Rows[map1][i + 1] = points[i][k - 1].Y;
+                                                norm_value.Rows[empty_row][i + 1] = points[i][k - 1].Y;
                                             else
                                             {
-                                                norm_value.Rows[map1][i + 1] = points[i][k].Y;
+                                                norm_value.Rows[empty_row][i + 1] = points[i][k].Y;
                                             }
                                             // j is set to k - 1 so that the outer j++ resumes at
                                             // sample k. A later grid time may still fall before
@@ -810,9 +810,9 @@ namespace OptRezAnalyse
                                             {
                                                 if (i != (points.Count - 1))
                                                 {
-                                                    dr1 = norm_value.NewRow();
-                                                    dr1[0] = double.Parse(norm_value.Rows[norm_value.Rows.Count - 1][0].ToString()) + time_step;
-                                                    norm_value.Rows.Add(dr1);
+                                                    new_row = norm_value.NewRow();
+                                                    new_row[0] = double.Parse(norm_value.Rows[norm_value.Rows.Count - 1][0].ToString()) + time_step;
+                                                    norm_value.Rows.Add(new_row);
                                                 }
                                                 else
                                                 {
@@ -824,20 +824,19 @@ namespace OptRezAnalyse
                                         }
                                         // Run i has no sample at or after this grid time. The last
                                         // grid row is dropped only if no run has a value in row
-                                        // map1, so a time that no run reaches is removed.
+                                        // empty_row, so a time that no run reaches is removed.
                                         if (k == points[i].Count - 1)
                                         {
-                                            bool YES = true;
+                                            bool row_empty = true;
                                             for (int j1 = 0; j1 < points.Count; j1++)
                                             {
-                                                string temp = norm_value.Rows[map1][j1 + 1].ToString();
-                                                if (norm_value.Rows[map1][j1 + 1].ToString() != "")
+                                                if (norm_value.Rows[empty_row][j1 + 1].ToString() != "")
                                                 {
-                                                    YES = false;
+                                                    row_empty = false;
                                                     break;
                                                 }
                                             }
-                                            if (YES)
+                                            if (row_empty)
                                                 norm_value.Rows.RemoveAt(norm_value.Rows.Count - 1);
                                             j = k;
                                             break;
@@ -860,29 +859,29 @@ namespace OptRezAnalyse
                             for (int i = 0; i < norm_value.Rows.Count; i++)
                             {
                                 double tmp_sum = 0.0;
-                                int tmp_count = 0;
+                                int value_count = 0;
                                 double avg = 0.0;
-                                double tmp_variance = 0;
+                                double squares = 0;
                                 for (int j = 1; j < norm_value.Columns.Count; j++)
                                 {
                                     if (norm_value.Rows[i][j].ToString() != "")
                                     {
                                         tmp_sum = tmp_sum + double.Parse(norm_value.Rows[i][j].ToString());
-                                        tmp_count = tmp_count + 1;
+                                        value_count = value_count + 1;
                                     }
                                 }
                                 // A row with a single value has no sample deviation, so
                                 // computation stops at the first such row. That row and every row
                                 // after it keep empty statistics cells.
-                                if (tmp_count == 1)
+                                if (value_count == 1)
                                     break;
-                                avg = tmp_sum / tmp_count;
+                                avg = tmp_sum / value_count;
 
                                 for (int j = 1; j < norm_value.Columns.Count; j++)
                                 {
                                     if (norm_value.Rows[i][j].ToString() != "")
                                     {
-                                        tmp_variance = tmp_variance + Math.Pow(double.Parse(norm_value.Rows[i][j].ToString()) - avg, 2);
+                                        squares = squares + Math.Pow(double.Parse(norm_value.Rows[i][j].ToString()) - avg, 2);
                                     }
                                 }
                                 norm_value.Rows[i]["avg_value"] = avg;
@@ -890,14 +889,14 @@ namespace OptRezAnalyse
                                 // the values 2, 4 and 6 the average is 4, the squared deviations
                                 // sum to 8, the deviation is sqrt(8 / 2) = 2, and the standard
                                 // error is 2 / sqrt(3) ≈ 1.155.
-                                double stand_devi = Math.Sqrt(tmp_variance / (tmp_count - 1));
+                                double stand_devi = Math.Sqrt(squares / (value_count - 1));
                                 norm_value.Rows[i]["standard_deviation"] = stand_devi;
 
-                                double stand_err = stand_devi / Math.Sqrt(tmp_count);
+                                double stand_err = stand_devi / Math.Sqrt(value_count);
                                 norm_value.Rows[i]["standard_error"] = stand_err;
                                 // TMP.table is indexed by the count minus 2, so 2 values use index
                                 // 0 and 3 values use index 1.
-                                norm_value.Rows[i]["95%_confidence_interval"] = stand_err * TMP.table[tmp_count - 2];
+                                norm_value.Rows[i]["95%_confidence_interval"] = stand_err * TMP.table[value_count - 2];
 
 
                             }
@@ -905,22 +904,22 @@ namespace OptRezAnalyse
                             //saves data in a file
                             if (saveFileDialog1.FileName != "")
                             {
-                                StreamWriter sw1;
-                                sw1 = new StreamWriter(saveFileDialog1.FileName + "_" + comboBox1.Text + ".txt");
+                                StreamWriter sw;
+                                sw = new StreamWriter(saveFileDialog1.FileName + "_" + comboBox1.Text + ".txt");
                                 for (int u = 0; u < norm_value.Columns.Count; u++)
                                 {
-                                    sw1.Write(norm_value.Columns[u].ColumnName + "\t");
+                                    sw.Write(norm_value.Columns[u].ColumnName + "\t");
                                 }
-                                sw1.WriteLine();
+                                sw.WriteLine();
                                 for (int v = 0; v < norm_value.Rows.Count; v++)
                                 {
                                     for (int u = 0; u < norm_value.Columns.Count; u++)
                                     {
-                                        sw1.Write(norm_value.Rows[v][u].ToString() + "\t");
+                                        sw.Write(norm_value.Rows[v][u].ToString() + "\t");
                                     }
-                                    sw1.WriteLine();
+                                    sw.WriteLine();
                                 }
-                                sw1.Close();
+                                sw.Close();
                             }
 
 
@@ -928,7 +927,7 @@ namespace OptRezAnalyse
                             // rebuilt from the resampled table below.
                             points.Clear();
                             first = true;
-                            c = 0;
+                            run_index = 0;
                         }
                         dr.Close();
                         tran.Commit();
@@ -983,7 +982,7 @@ namespace OptRezAnalyse
                                                     error_bar1.Add(double.Parse(norm_value.Rows[j][0].ToString()), double.Parse(norm_value.Rows[j][i].ToString()) + double.Parse(norm_value.Rows[j][i + 1].ToString()), double.Parse(norm_value.Rows[j][i].ToString()) - double.Parse(norm_value.Rows[j][i + 1].ToString()));
                                                 }
                                             }
-                                            else if (double.Parse(norm_value.Rows[j][0].ToString()) >= Math.Pow(0.05, (double)error_bar1.Count))
+                                            else if (double.Parse(norm_value.Rows[j][0].ToString()) >= Math.Pow(0.05, error_bar1.Count))
                                             {
                                                 error_bar1.Add(double.Parse(norm_value.Rows[j][0].ToString()), double.Parse(norm_value.Rows[j][i].ToString()) + double.Parse(norm_value.Rows[j][i + 1].ToString()), double.Parse(norm_value.Rows[j][i].ToString()) - double.Parse(norm_value.Rows[j][i + 1].ToString()));
                                             }
@@ -999,7 +998,7 @@ namespace OptRezAnalyse
                                                     error_bar2.Add(double.Parse(norm_value.Rows[j][0].ToString()), double.Parse(norm_value.Rows[j][i].ToString()) + double.Parse(norm_value.Rows[j][i + 2].ToString()), double.Parse(norm_value.Rows[j][i].ToString()) - double.Parse(norm_value.Rows[j][i + 2].ToString()));
                                                 }
                                             }
-                                            else if (double.Parse(norm_value.Rows[j][0].ToString()) >= Math.Pow(0.05, (double)error_bar2.Count))
+                                            else if (double.Parse(norm_value.Rows[j][0].ToString()) >= Math.Pow(0.05, error_bar2.Count))
                                             {
                                                 error_bar2.Add(double.Parse(norm_value.Rows[j][0].ToString()), double.Parse(norm_value.Rows[j][i].ToString()) + double.Parse(norm_value.Rows[j][i + 2].ToString()), double.Parse(norm_value.Rows[j][i].ToString()) - double.Parse(norm_value.Rows[j][i + 2].ToString()));
                                             }
@@ -1014,7 +1013,7 @@ namespace OptRezAnalyse
                                                     error_bar3.Add(double.Parse(norm_value.Rows[j][0].ToString()), double.Parse(norm_value.Rows[j][i].ToString()) + double.Parse(norm_value.Rows[j][i + 3].ToString()), double.Parse(norm_value.Rows[j][i].ToString()) - double.Parse(norm_value.Rows[j][i + 3].ToString()));
                                                 }
                                             }
-                                            else if (double.Parse(norm_value.Rows[j][0].ToString()) >= Math.Pow(0.05, (double)error_bar3.Count))
+                                            else if (double.Parse(norm_value.Rows[j][0].ToString()) >= Math.Pow(0.05, error_bar3.Count))
                                             {
                                                 error_bar3.Add(double.Parse(norm_value.Rows[j][0].ToString()), double.Parse(norm_value.Rows[j][i].ToString()) + double.Parse(norm_value.Rows[j][i + 3].ToString()), double.Parse(norm_value.Rows[j][i].ToString()) - double.Parse(norm_value.Rows[j][i + 3].ToString()));
                                             }
@@ -1101,7 +1100,7 @@ namespace OptRezAnalyse
 
         private void button1_Click(object sender, EventArgs e)
         {
-            my_function();
+            CalculateProfile();
         }
 
         /// <summary>

@@ -66,7 +66,7 @@ namespace OptRezAnalyse
         double X = -1, Y = -1;
         double global_max = 0, local_max1 = 0, local_max2 = 0, initial_value = 0;
         DateTime start = new DateTime();
-        int best_value_index = 0, tmp_indexx = 0;
+        int best_value_index = 0, group_start = 0;
         SqlCeTransaction tran;
         SqlCeDataReader dr;
         bool compare;
@@ -171,7 +171,7 @@ namespace OptRezAnalyse
                         start = DateTime.Now;
                         compare = false;
                         calculate = true;
-                        tmp_indexx = 0;
+                        group_start = 0;
                         try
                         {
                             con.Open();
@@ -206,35 +206,35 @@ namespace OptRezAnalyse
                             listBox2.Items.Clear();
                             series_colors.Clear();
                             series.Clear();
-                            int tmp_count = 0;
-                            // Two-slot history of the last two rows read. tmp_count flips 0/1 each
-                            // row, so slot [tmp_count] was just overwritten and the other slot
+                            int row_parity = 0;
+                            // Two-slot history of the last two rows read. row_parity flips 0/1 each
+                            // row, so slot [row_parity] was just overwritten and the other slot
                             // holds the previous row; the comparisons below test "same as previous
                             // row".
                             int[] tmp_id_optimization = new int[2];
                             int[] tmp_var_param_number = new int[2];
-                            // tmp1 is true when a new group of runs starts, tmp2 is the index of
-                            // the run currently being filled in points.
-                            bool tmp1 = true;
-                            int tmp2 = 0;
+                            // new_group is true when a new group of runs starts; run_index is the
+                            // index of the run currently being filled in points.
+                            bool new_group = true;
+                            int run_index = 0;
                             while (dr.Read())
                             {
-                                if (tmp_count == 0)
+                                if (row_parity == 0)
                                 {
                                     tmp_id_optimization[0] = int.Parse(dr["id_optimization"].ToString());
                                     tmp_var_param_number[0] = int.Parse(dr["var_param_number"].ToString());
-                                    tmp_count = 1;
+                                    row_parity = 1;
                                 }
                                 else 
                                 {
                                     tmp_id_optimization[1] = int.Parse(dr["id_optimization"].ToString());
                                     tmp_var_param_number[1] = int.Parse(dr["var_param_number"].ToString());
-                                    tmp_count = 0;
+                                    row_parity = 0;
                                 }                                
                                 
-                                if (tmp1)
+                                if (new_group)
                                 {
-                                    tmp1 = false;
+                                    new_group = false;
                                     points.Add(new PointPairList());
                                     // X/Y hold the first point of a new var_param_number group,
                                     // read while the previous group was being closed; it is
@@ -242,10 +242,10 @@ namespace OptRezAnalyse
                                     // pending".
                                     if (X != -1)
                                     {
-                                        points[tmp2].Add(X, Y);
+                                        points[run_index].Add(X, Y);
                                         X = Y = -1;
                                     }
-                                    points[tmp2].Add(double.Parse(dr["x_value"].ToString()), double.Parse(dr["y_value"].ToString()));
+                                    points[run_index].Add(double.Parse(dr["x_value"].ToString()), double.Parse(dr["y_value"].ToString()));
                                 }
                                 else
                                 {
@@ -253,13 +253,13 @@ namespace OptRezAnalyse
                                     // run.
                                     if (tmp_id_optimization[1] == tmp_id_optimization[0])
                                     {
-                                        points[tmp2].Add(double.Parse(dr["x_value"].ToString()), double.Parse(dr["y_value"].ToString()));
+                                        points[run_index].Add(double.Parse(dr["x_value"].ToString()), double.Parse(dr["y_value"].ToString()));
                                     }
                                     else if(tmp_var_param_number[1]==tmp_var_param_number[0])
                                     {
-                                        tmp2++;
+                                        run_index++;
                                         points.Add(new PointPairList());
-                                        points[tmp2].Add(double.Parse(dr["x_value"].ToString()), double.Parse(dr["y_value"].ToString()));
+                                        points[run_index].Add(double.Parse(dr["x_value"].ToString()), double.Parse(dr["y_value"].ToString()));
                                     }
                                     else
                                     {
@@ -301,15 +301,15 @@ namespace OptRezAnalyse
                                         {
                                             for (int jj = 0; jj < points[ii].Count; jj++)
                                             {
-                                                // tmp_ becomes the first grid row whose cell for run
-                                                // ii is still empty, i.e. the next step to fill for
-                                                // this run.
-                                                int tmp_ = 0;
+                                                // empty_row becomes the first grid row whose cell
+                                                // for run ii is still empty, i.e. the next step to
+                                                // fill for this run.
+                                                int empty_row = 0;
                                                 for (int zz = 0;zz< norm_value.Rows.Count; zz++)
                                                 {
                                                     if (norm_value.Rows[zz][ii + 1].ToString() == "")
                                                     {
-                                                        tmp_ = zz;
+                                                        empty_row = zz;
                                                         break;
                                                     }
                                                 }
@@ -320,15 +320,15 @@ namespace OptRezAnalyse
                                                     // step-hold of the last value before the grid time),
                                                     // or this point's own Y if it is the run's first
                                                     // point.
-                                                    if (points[ii][zz].X >= double.Parse(norm_value.Rows[tmp_][0].ToString()))
+                                                    if (points[ii][zz].X >= double.Parse(norm_value.Rows[empty_row][0].ToString()))
                                                     {
                                                         if (zz != 0)
                                                         {
-                                                            norm_value.Rows[tmp_][ii + 1] = points[ii][zz - 1].Y;
+                                                            norm_value.Rows[empty_row][ii + 1] = points[ii][zz - 1].Y;
                                                         }
                                                         else
                                                         {
-                                                            norm_value.Rows[tmp_][ii + 1] = points[ii][zz].Y;
+                                                            norm_value.Rows[empty_row][ii + 1] = points[ii][zz].Y;
                                                         }
                                                         // jj is set one below zz so the outer loop's
                                                         // increment resumes the scan at zz; the same point
@@ -361,16 +361,16 @@ namespace OptRezAnalyse
                                                     // data ends.
                                                     if (zz == points[ii].Count - 1)
                                                     { 
-                                                        bool tmp_2 = true;
+                                                        bool row_empty = true;
                                                         for (int zzz = 0; zzz < points.Count; zzz++)
                                                         {
-                                                            if (norm_value.Rows[tmp_][zzz + 1].ToString() != "")
+                                                            if (norm_value.Rows[empty_row][zzz + 1].ToString() != "")
                                                             {
-                                                                tmp_2 = false;
+                                                                row_empty = false;
                                                                 break;
                                                             }
                                                         }
-                                                        if (tmp_2)
+                                                        if (row_empty)
                                                         {
                                                             norm_value.Rows.RemoveAt(norm_value.Rows.Count - 1);
                                                         }
@@ -386,7 +386,7 @@ namespace OptRezAnalyse
                                         for (int ii = 0; ii < norm_value.Rows.Count; ii++)
                                         {
                                             double tmp_avg = 0;
-                                            double tmp_count_1 = 0;
+                                            double value_count = 0;
                                             double tmp_st = 0, tmp_se=0;
                                             //Calculate average
                                             for (int jj = 1; jj < norm_value.Columns.Count; jj++)
@@ -394,18 +394,18 @@ namespace OptRezAnalyse
                                                 if (norm_value.Rows[ii][jj].ToString() != "")
                                                 {
                                                     tmp_avg += double.Parse(norm_value.Rows[ii][jj].ToString());
-                                                    tmp_count_1++;
+                                                    value_count++;
                                                 }
                                             }
                                             // With a single value the sample standard deviation
                                             // (divide by n-1) is undefined, so summarizing stops
                                             // at the first such row.
-                                            if (tmp_count_1 == 1)
+                                            if (value_count == 1)
                                             {
                                                 break;
                                             }
                                             DataRow tmp_row = avg_value.NewRow();
-                                            tmp_avg/=tmp_count_1;
+                                            tmp_avg/=value_count;
                                             //Calculate standard_deviation
                                             for (int jj = 1; jj < norm_value.Columns.Count; jj++)
                                             {
@@ -421,23 +421,23 @@ namespace OptRezAnalyse
                                             // Sample standard deviation: sqrt(sum of squared
                                             // deviations / (n-1)); e.g. values 2 and 4 give avg 3,
                                             // sqrt((1+1)/1) ≈ 1.414.
-                                            tmp_st =Math.Sqrt( tmp_st/(tmp_count_1-1.0));
+                                            tmp_st =Math.Sqrt( tmp_st/(value_count-1.0));
                                             tmp_row["standard_deviation"] = tmp_st;
 
                                             // Standard error = sd / sqrt(n); with the example
                                             // above, 1.414 / sqrt(2) = 1.0.
-                                            tmp_se = tmp_st / Math.Sqrt(tmp_count_1);
+                                            tmp_se = tmp_st / Math.Sqrt(value_count);
                                             tmp_row["standard_error"] = tmp_se;
 
                                             // The half-width is the standard error times TMP.table
                                             // at index n-2; for two runs (n = 2) that is entry 0.
-                                            tmp_row["95%_confidence_interval"] = tmp_se*TMP.table[((int)tmp_count_1) - 2];
+                                            tmp_row["95%_confidence_interval"] = tmp_se*TMP.table[((int)value_count) - 2];
 
-                                            // tmp_count already points past the row that triggered
+                                            // row_parity already points past the row that triggered
                                             // this block, so the slot chosen here is the one
                                             // holding the previous row, i.e. the var_param_number
                                             // of the group just finished.
-                                            if (tmp_count == 0)
+                                            if (row_parity == 0)
                                             {
                                                 tmp_row["var_param_number"] = tmp_var_param_number[0];
                                             }
@@ -452,17 +452,17 @@ namespace OptRezAnalyse
   // saving for levemberg 95% standard error-start
                                         if (saveFileDialog1.FileName != "")
                                         {
-                                            // tmp_indexx marks where the current group's rows
+                                            // group_start marks where the current group's rows
                                             // begin in avg_value, which keeps rows from all
                                             // groups. It is moved to the first row of the group
                                             // just finished (the previous row's), or to the end
                                             // when that group, of a single run, has no rows.
-                                            string tmp_4 = tmp_var_param_number[tmp_count].ToString();
-                                            for (int zz_ = tmp_indexx; zz_ <= avg_value.Rows.Count; zz_++)
+                                            string group_number = tmp_var_param_number[row_parity].ToString();
+                                            for (int zz_ = group_start; zz_ <= avg_value.Rows.Count; zz_++)
                                             {
-                                                if (zz_ == avg_value.Rows.Count || tmp_4 == avg_value.Rows[zz_][2].ToString())
+                                                if (zz_ == avg_value.Rows.Count || group_number == avg_value.Rows[zz_][2].ToString())
                                                 {
-                                                    tmp_indexx = zz_;
+                                                    group_start = zz_;
                                                     break;
                                                 }
                                             }
@@ -471,7 +471,7 @@ namespace OptRezAnalyse
                                             // columns followed by average, standard deviation,
                                             // standard error and confidence interval; column 2
                                             // (var_param_number) is skipped.
-                                            StreamWriter sw = new StreamWriter(saveFileDialog1.FileName + "_adjustable_parameter_number_" + tmp_4 + ".txt");
+                                            StreamWriter sw = new StreamWriter(saveFileDialog1.FileName + "_adjustable_parameter_number_" + group_number + ".txt");
                                             for (int zz = 0; zz < norm_value.Columns.Count; zz++)
                                             {
                                                 sw.Write(norm_value.Columns[zz].ColumnName + "\t");
@@ -501,9 +501,9 @@ namespace OptRezAnalyse
                                                     // the grid because summarizing stops at the first
                                                     // single-value row; those lines get only the grid
                                                     // values.
-                                                    if (zz + tmp_indexx < avg_value.Rows.Count)
+                                                    if (zz + group_start < avg_value.Rows.Count)
                                                     {
-                                                        sw.Write(avg_value.Rows[zz + tmp_indexx][zz1].ToString() + "\t");
+                                                        sw.Write(avg_value.Rows[zz + group_start][zz1].ToString() + "\t");
                                                     }
                                                 }
                                                 sw.WriteLine();
@@ -515,8 +515,8 @@ namespace OptRezAnalyse
                                         points.Clear();
                                         // Reset so the parked X/Y row starts a fresh group on the
                                         // next read.
-                                        tmp1 = true;
-                                        tmp2 = 0;
+                                        new_group = true;
+                                        run_index = 0;
                                         norm_value.Clear();
                                     }
                                 }
@@ -525,7 +525,7 @@ namespace OptRezAnalyse
                             if (X != -1)
                             {
                                 points.Add(new PointPairList());
-                                points[tmp2].Add(X, Y);
+                                points[run_index].Add(X, Y);
                                 X = Y = -1;
                             }
                             //check: close the last group, if a run was read
@@ -558,26 +558,26 @@ namespace OptRezAnalyse
                                 {
                                     for (int jj = 0; jj < points[ii].Count; jj++)
                                     {
-                                        int tmp_ = 0;
+                                        int empty_row = 0;
                                         for (int zz = 0; zz < norm_value.Rows.Count; zz++)
                                         {
                                             if (norm_value.Rows[zz][ii + 1].ToString() == "")
                                             {
-                                                tmp_ = zz;
+                                                empty_row = zz;
                                                 break;
                                             }
                                         }
                                         for (int zz = jj; zz < points[ii].Count; zz++)
                                         {
-                                            if (points[ii][zz].X >= double.Parse(norm_value.Rows[tmp_][0].ToString()))
+                                            if (points[ii][zz].X >= double.Parse(norm_value.Rows[empty_row][0].ToString()))
                                             {
                                                 if (zz != 0)
                                                 {
-                                                    norm_value.Rows[tmp_][ii + 1] = points[ii][zz - 1].Y;
+                                                    norm_value.Rows[empty_row][ii + 1] = points[ii][zz - 1].Y;
                                                 }
                                                 else
                                                 {
-                                                    norm_value.Rows[tmp_][ii + 1] = points[ii][zz].Y;
+                                                    norm_value.Rows[empty_row][ii + 1] = points[ii][zz].Y;
                                                 }
                                                 jj = zz - 1;
                                                 if (norm_value.Rows[norm_value.Rows.Count - 1][ii + 1].ToString() != "")
@@ -598,16 +598,16 @@ namespace OptRezAnalyse
                                             }
                                             else if (zz == points[ii].Count - 1)
                                             {
-                                                bool tmp_2 = true;
+                                                bool row_empty = true;
                                                 for (int zzz = 0; zzz < points.Count; zzz++)
                                                 {
-                                                    if (norm_value.Rows[tmp_][zzz + 1].ToString() != "")
+                                                    if (norm_value.Rows[empty_row][zzz + 1].ToString() != "")
                                                     {
-                                                        tmp_2 = false;
+                                                        row_empty = false;
                                                         break;
                                                     }
                                                 }
-                                                if (tmp_2)
+                                                if (row_empty)
                                                 {
                                                     norm_value.Rows.RemoveAt(norm_value.Rows.Count - 1);
                                                 }
@@ -620,7 +620,7 @@ namespace OptRezAnalyse
                                 for (int ii = 0; ii < norm_value.Rows.Count; ii++)
                                 {
                                     double tmp_avg = 0;
-                                    double tmp_count_1 = 0;
+                                    double value_count = 0;
                                     double tmp_st = 0, tmp_se = 0;
                                     //Calculate average
                                     for (int jj = 1; jj < norm_value.Columns.Count; jj++)
@@ -628,15 +628,15 @@ namespace OptRezAnalyse
                                         if (norm_value.Rows[ii][jj].ToString() != "")
                                         {
                                             tmp_avg += double.Parse(norm_value.Rows[ii][jj].ToString());
-                                            tmp_count_1++;
+                                            value_count++;
                                         }
                                     }
-                                    if (tmp_count_1 == 1)
+                                    if (value_count == 1)
                                     {
                                         break;
                                     }
                                     DataRow tmp_row = avg_value.NewRow();
-                                    tmp_avg /= tmp_count_1;
+                                    tmp_avg /= value_count;
                                     //Calculate standard_deviation
                                     for (int jj = 1; jj < norm_value.Columns.Count; jj++)
                                     {
@@ -649,15 +649,15 @@ namespace OptRezAnalyse
                                     tmp_row["x_value"] = double.Parse(norm_value.Rows[ii][0].ToString());
                                     tmp_row["average"] = tmp_avg;
 
-                                    tmp_st = Math.Sqrt(tmp_st / (tmp_count_1 - 1.0));
+                                    tmp_st = Math.Sqrt(tmp_st / (value_count - 1.0));
                                     tmp_row["standard_deviation"] = tmp_st;
 
-                                    tmp_se = tmp_st / Math.Sqrt(tmp_count_1);
+                                    tmp_se = tmp_st / Math.Sqrt(value_count);
                                     tmp_row["standard_error"] = tmp_se;
 
-                                    tmp_row["95%_confidence_interval"] = tmp_se * TMP.table[((int)tmp_count_1) - 2];
+                                    tmp_row["95%_confidence_interval"] = tmp_se * TMP.table[((int)value_count) - 2];
 
-                                    if (tmp_count == 0)
+                                    if (row_parity == 0)
                                     {
                                         tmp_row["var_param_number"] = tmp_var_param_number[0];
                                     }
@@ -673,16 +673,16 @@ namespace OptRezAnalyse
                                 if (saveFileDialog1.FileName != "")
                                 {
                                     // The last group is the last row's.
-                                    string tmp_4 = tmp_var_param_number[1 - tmp_count].ToString();
-                                    for (int zz_ = tmp_indexx; zz_ <= avg_value.Rows.Count; zz_++)
+                                    string group_number = tmp_var_param_number[1 - row_parity].ToString();
+                                    for (int zz_ = group_start; zz_ <= avg_value.Rows.Count; zz_++)
                                     {
-                                        if (zz_ == avg_value.Rows.Count || tmp_4 == avg_value.Rows[zz_][2].ToString())
+                                        if (zz_ == avg_value.Rows.Count || group_number == avg_value.Rows[zz_][2].ToString())
                                         {
-                                            tmp_indexx = zz_;
+                                            group_start = zz_;
                                             break;
                                         }
                                     }
-                                    StreamWriter sw = new StreamWriter(saveFileDialog1.FileName + "_adjustable_parameter_number_" + tmp_4 + ".txt");
+                                    StreamWriter sw = new StreamWriter(saveFileDialog1.FileName + "_adjustable_parameter_number_" + group_number + ".txt");
                                     for (int zz = 0; zz < norm_value.Columns.Count; zz++)
                                     {
                                         sw.Write(norm_value.Columns[zz].ColumnName + "\t");
@@ -708,9 +708,9 @@ namespace OptRezAnalyse
                                             {
                                                 continue;
                                             }
-                                            if (zz + tmp_indexx < avg_value.Rows.Count)
+                                            if (zz + group_start < avg_value.Rows.Count)
                                             {
-                                                sw.Write(avg_value.Rows[zz + tmp_indexx][zz1].ToString() + "\t");
+                                                sw.Write(avg_value.Rows[zz + group_start][zz1].ToString() + "\t");
                                             }
                                         }
                                         sw.WriteLine();
@@ -720,8 +720,8 @@ namespace OptRezAnalyse
                                 // saving for levemberg 95% standard error-end
 
                                 points.Clear();
-                                tmp1 = true;
-                                tmp2 = 0;
+                                new_group = true;
+                                run_index = 0;
                                 norm_value.Clear();
                             }
                             dr.Close();
@@ -749,36 +749,36 @@ namespace OptRezAnalyse
                                 }
 
                                 Cursor.Current = Cursors.Arrow;
-                                // tmp_t is an exact match with the value chosen in comboBox4, tmp
-                                // the last smaller value, and tmp_p the first larger one. Without
+                                // match is the item equal to the value chosen in comboBox4, smaller
+                                // the last smaller item, and larger the first larger one. Without
                                 // a match, the larger neighbour is selected, else the smaller one.
-                                int tmp = -1, tmp_t = -1, tmp_p = -1;
+                                int smaller = -1, match = -1, larger = -1;
                                 for (int ii = 0; ii < listBox1.Items.Count; ii++)
                                 {
                                     if (int.Parse(listBox1.Items[ii].ToString()) == int.Parse(comboBox4.Text))
                                     {
-                                        tmp_t = ii;
+                                        match = ii;
                                         break;
                                     }
                                     else if (int.Parse(listBox1.Items[ii].ToString()) < int.Parse(comboBox4.Text))
                                     {
-                                        tmp = ii;
+                                        smaller = ii;
                                     }
                                     else
                                     {
-                                        tmp_p = ii;
+                                        larger = ii;
                                         break;
                                     }
                                 }
-                                if (tmp_t == -1)
+                                if (match == -1)
                                 {
-                                    if (tmp != -1 & tmp_p == -1)
+                                    if (smaller != -1 & larger == -1)
                                     {
-                                        listBox1.SelectedIndex = tmp;
+                                        listBox1.SelectedIndex = smaller;
                                     }
-                                    if (tmp_p != -1)
+                                    if (larger != -1)
                                     {
-                                        listBox1.SelectedIndex = tmp_p;
+                                        listBox1.SelectedIndex = larger;
                                     }
                                     // Plotting is handed to button2's handler for the selected
                                     // group.
@@ -786,7 +786,7 @@ namespace OptRezAnalyse
                                 }
                                 else
                                 {
-                                    listBox1.SelectedIndex = tmp_t;
+                                    listBox1.SelectedIndex = match;
                                     button2.PerformClick();
                                 }
                             }
@@ -803,7 +803,7 @@ namespace OptRezAnalyse
                                 this.Text = "Maximization analyzer Total time elapsed:" + (DateTime.Now - start).TotalSeconds + "(sec)";
                             }
                         }
-                        catch (Exception e_)
+                        catch (Exception ex)
                         {
                             // dr is a field and may still hold a reader from an earlier call;
                             // closing it here lets the connection close.
@@ -822,7 +822,7 @@ namespace OptRezAnalyse
  
                             }
                             con.Close();
-                            MessageBox.Show("An error occurred. Failed to calculate! Detailed information:" + e_.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            MessageBox.Show("An error occurred. Failed to calculate! Detailed information:" + ex.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
                     }
                 }
