@@ -29,16 +29,16 @@ namespace OptRezAnalyse
 			this.start = DateTime.Now;
 			this.compare = true;
 			this.calculate = false;
-			this.radioButton1.Checked = (this.radioButton4.Checked = true);
+			this.radioButton1.Checked = this.radioButton4.Checked = true;
 			Cursor.Current = Cursors.WaitCursor;
 			this.graphPane.CurveList.Clear();
 			this.series.Clear();
 			this.series_colors.Clear();
 			this.label23.Text = "Value";
 			this.listBox3.Items.Clear();
-			this.label25.Text = (this.label29.Text = "Method");
-			this.label26.Text = (this.label30.Text = "Value");
-			this.global_max = (this.local_max2 = (this.local_max1 = 0.0));
+			this.label25.Text = this.label29.Text = "Method";
+			this.label26.Text = this.label30.Text = "Value";
+			this.global_max = this.local_max2 = this.local_max1 = 0.0;
 			this.best_value_index = 0;
 			if (this.comboBox15.Text != "" & this.comboBox14.Text != "" & this.comboBox13.Text != "" & this.comboBox12.Text != "" & this.comboBox11.Text != "" & this.comboBox10.Text != "" & this.comboBox9.Text != "" & this.comboBox18.Text != "")
 			{
@@ -144,7 +144,7 @@ namespace OptRezAnalyse
 										if (this.X != -1.0)
 										{
 											this.points[listIndex].Add(this.X, this.Y);
-											this.X = (this.Y = -1.0);
+											this.X = this.Y = -1.0;
 										}
 										this.points[listIndex].Add(double.Parse(this.dr["x_value"].ToString()), double.Parse(this.dr["y_value"].ToString()));
 									}
@@ -167,7 +167,7 @@ namespace OptRezAnalyse
 										i = 0;
 										while (i < this.points.Count)
 										{
-											this.norm_value.Columns.Add("list" + i.ToString(), typeof(double));
+											this.norm_value.Columns.Add("list" + i, typeof(double));
 											i++;
 										}
 										DataRow dataRow = this.norm_value.NewRow();
@@ -299,7 +299,7 @@ namespace OptRezAnalyse
 												break;
 											}
 											dataRow = this.avg_value.NewRow();
-											average = sum / (double)count;
+											average = sum / count;
 											j = 1;
 											while (j < this.norm_value.Columns.Count)
 											{
@@ -315,9 +315,9 @@ namespace OptRezAnalyse
 											// denominator; the standard error divides it by √n.
 											// For example, the values 2 and 4 give an average of
 											// 3, a deviation of √2 ≈ 1.414, and an error of 1.0.
-											double deviation = Math.Sqrt(squares / (double)(count - 1));
+											double deviation = Math.Sqrt(squares / (count - 1));
 											dataRow["standard_deviation"] = deviation;
-											double error = deviation / Math.Sqrt((double)count);
+											double error = deviation / Math.Sqrt(count);
 											dataRow["standard_error"] = error;
 											// TMP.table is indexed by count - 2, so a row averaged
 											// over two runs reads entry 0. A row reaches here only
@@ -474,7 +474,7 @@ namespace OptRezAnalyse
 								{
 									this.points.Add(new PointPairList());
 									this.points[listIndex].Add(this.X, this.Y);
-									this.X = (this.Y = -1.0);
+									this.X = this.Y = -1.0;
 								}
 								// The last method's block is never closed by a method change
 								// inside the loop, so it is processed here the same way. If
@@ -487,7 +487,7 @@ namespace OptRezAnalyse
 									i = 0;
 									while (i < this.points.Count)
 									{
-										this.norm_value.Columns.Add("list" + i.ToString(), typeof(double));
+										this.norm_value.Columns.Add("list" + i, typeof(double));
 										i++;
 									}
 									DataRow dataRow = this.norm_value.NewRow();
@@ -597,7 +597,7 @@ namespace OptRezAnalyse
 											break;
 										}
 										dataRow = this.avg_value.NewRow();
-										average = sum / (double)count;
+										average = sum / count;
 										j = 1;
 										while (j < this.norm_value.Columns.Count)
 										{
@@ -609,9 +609,9 @@ namespace OptRezAnalyse
 										}
 										dataRow["x_value"] = double.Parse(this.norm_value.Rows[i][0].ToString());
 										dataRow["average"] = average;
-										double deviation = Math.Sqrt(squares / (double)(count - 1));
+										double deviation = Math.Sqrt(squares / (count - 1));
 										dataRow["standard_deviation"] = deviation;
-										double error = deviation / Math.Sqrt((double)count);
+										double error = deviation / Math.Sqrt(count);
 										dataRow["standard_error"] = error;
 										dataRow["95%_confidence_interval"] = error * TMP.table[count - 2];
 										if (rowParity == 0)
@@ -861,7 +861,7 @@ namespace OptRezAnalyse
 																// raised to the number of bars so far. This spaces
 																// the bars geometrically; with a step of 2, bars can
 																// appear at x ≥ 1, 2, 4, 8, and so on.
-																if (double.Parse(this.avg_value.Rows[j]["x_value"].ToString()) >= Math.Pow(this.error_bar_step, (double)this.error_bar1[this.error_bar1.Count - 1].Count))
+																if (double.Parse(this.avg_value.Rows[j]["x_value"].ToString()) >= Math.Pow(this.error_bar_step, this.error_bar1[this.error_bar1.Count - 1].Count))
 																{
 																	this.error_bar1[this.error_bar1.Count - 1].Add(double.Parse(this.avg_value.Rows[j]["x_value"].ToString()), percent + spread, percent - spread);
 																}
@@ -869,7 +869,7 @@ namespace OptRezAnalyse
 															spread = double.Parse(this.avg_value.Rows[j]["standard_error"].ToString()) * 100.0 / range;
 															if (spread > 0.0)
 															{
-																if (double.Parse(this.avg_value.Rows[j]["x_value"].ToString()) >= Math.Pow(this.error_bar_step, (double)this.error_bar2[this.error_bar2.Count - 1].Count))
+																if (double.Parse(this.avg_value.Rows[j]["x_value"].ToString()) >= Math.Pow(this.error_bar_step, this.error_bar2[this.error_bar2.Count - 1].Count))
 																{
 																	this.error_bar2[this.error_bar2.Count - 1].Add(double.Parse(this.avg_value.Rows[j]["x_value"].ToString()), percent + spread, percent - spread);
 																}
@@ -877,7 +877,7 @@ namespace OptRezAnalyse
 															spread = double.Parse(this.avg_value.Rows[j]["95%_confidence_interval"].ToString()) * 100.0 / range;
 															if (spread > 0.0)
 															{
-																if (double.Parse(this.avg_value.Rows[j]["x_value"].ToString()) >= Math.Pow(this.error_bar_step, (double)this.error_bar3[this.error_bar3.Count - 1].Count))
+																if (double.Parse(this.avg_value.Rows[j]["x_value"].ToString()) >= Math.Pow(this.error_bar_step, this.error_bar3[this.error_bar3.Count - 1].Count))
 																{
 																	this.error_bar3[this.error_bar3.Count - 1].Add(double.Parse(this.avg_value.Rows[j]["x_value"].ToString()), percent + spread, percent - spread);
 																}
@@ -889,7 +889,7 @@ namespace OptRezAnalyse
 															double spread = double.Parse(this.avg_value.Rows[j]["standard_deviation"].ToString()) * 100.0 / range;
 															if (spread > 0.0)
 															{
-																if (double.Parse(this.avg_value.Rows[j]["x_value"].ToString()) >= Math.Pow(this.error_bar_step, (double)this.error_bar1[this.error_bar1.Count - 1].Count))
+																if (double.Parse(this.avg_value.Rows[j]["x_value"].ToString()) >= Math.Pow(this.error_bar_step, this.error_bar1[this.error_bar1.Count - 1].Count))
 																{
 																	this.error_bar1[this.error_bar1.Count - 1].Add(double.Parse(this.avg_value.Rows[j]["x_value"].ToString()), 100.0 + spread, 100.0 - spread);
 																}
@@ -897,7 +897,7 @@ namespace OptRezAnalyse
 															spread = double.Parse(this.avg_value.Rows[j]["standard_error"].ToString()) * 100.0 / range;
 															if (spread > 0.0)
 															{
-																if (double.Parse(this.avg_value.Rows[j]["x_value"].ToString()) >= Math.Pow(this.error_bar_step, (double)this.error_bar2[this.error_bar2.Count - 1].Count))
+																if (double.Parse(this.avg_value.Rows[j]["x_value"].ToString()) >= Math.Pow(this.error_bar_step, this.error_bar2[this.error_bar2.Count - 1].Count))
 																{
 																	this.error_bar2[this.error_bar2.Count - 1].Add(double.Parse(this.avg_value.Rows[j]["x_value"].ToString()), 100.0 + spread, 100.0 - spread);
 																}
@@ -905,7 +905,7 @@ namespace OptRezAnalyse
 															spread = double.Parse(this.avg_value.Rows[j]["95%_confidence_interval"].ToString()) * 100.0 / range;
 															if (spread > 0.0)
 															{
-																if (double.Parse(this.avg_value.Rows[j]["x_value"].ToString()) >= Math.Pow(this.error_bar_step, (double)this.error_bar3[this.error_bar3.Count - 1].Count))
+																if (double.Parse(this.avg_value.Rows[j]["x_value"].ToString()) >= Math.Pow(this.error_bar_step, this.error_bar3[this.error_bar3.Count - 1].Count))
 																{
 																	this.error_bar3[this.error_bar3.Count - 1].Add(double.Parse(this.avg_value.Rows[j]["x_value"].ToString()), 100.0 + spread, 100.0 - spread);
 																}
@@ -973,7 +973,7 @@ namespace OptRezAnalyse
 													double spread = double.Parse(this.avg_value.Rows[j]["standard_deviation"].ToString()) * 100.0 / range;
 													if (spread > 0.0)
 													{
-														if (double.Parse(this.avg_value.Rows[j]["x_value"].ToString()) >= Math.Pow(this.error_bar_step, (double)this.error_bar1[this.error_bar1.Count - 1].Count))
+														if (double.Parse(this.avg_value.Rows[j]["x_value"].ToString()) >= Math.Pow(this.error_bar_step, this.error_bar1[this.error_bar1.Count - 1].Count))
 														{
 															this.error_bar1[this.error_bar1.Count - 1].Add(double.Parse(this.avg_value.Rows[j]["x_value"].ToString()), percent + spread, percent - spread);
 														}
@@ -981,7 +981,7 @@ namespace OptRezAnalyse
 													spread = double.Parse(this.avg_value.Rows[j]["standard_error"].ToString()) * 100.0 / range;
 													if (spread > 0.0)
 													{
-														if (double.Parse(this.avg_value.Rows[j]["x_value"].ToString()) >= Math.Pow(this.error_bar_step, (double)this.error_bar2[this.error_bar2.Count - 1].Count))
+														if (double.Parse(this.avg_value.Rows[j]["x_value"].ToString()) >= Math.Pow(this.error_bar_step, this.error_bar2[this.error_bar2.Count - 1].Count))
 														{
 															this.error_bar2[this.error_bar2.Count - 1].Add(double.Parse(this.avg_value.Rows[j]["x_value"].ToString()), percent + spread, percent - spread);
 														}
@@ -989,7 +989,7 @@ namespace OptRezAnalyse
 													spread = double.Parse(this.avg_value.Rows[j]["95%_confidence_interval"].ToString()) * 100.0 / range;
 													if (spread > 0.0)
 													{
-														if (double.Parse(this.avg_value.Rows[j]["x_value"].ToString()) >= Math.Pow(this.error_bar_step, (double)this.error_bar3[this.error_bar3.Count - 1].Count))
+														if (double.Parse(this.avg_value.Rows[j]["x_value"].ToString()) >= Math.Pow(this.error_bar_step, this.error_bar3[this.error_bar3.Count - 1].Count))
 														{
 															this.error_bar3[this.error_bar3.Count - 1].Add(double.Parse(this.avg_value.Rows[j]["x_value"].ToString()), percent + spread, percent - spread);
 														}
@@ -1001,7 +1001,7 @@ namespace OptRezAnalyse
 													double spread = double.Parse(this.avg_value.Rows[j]["standard_deviation"].ToString()) * 100.0 / range;
 													if (spread > 0.0)
 													{
-														if (double.Parse(this.avg_value.Rows[j]["x_value"].ToString()) >= Math.Pow(this.error_bar_step, (double)this.error_bar1[this.error_bar1.Count - 1].Count))
+														if (double.Parse(this.avg_value.Rows[j]["x_value"].ToString()) >= Math.Pow(this.error_bar_step, this.error_bar1[this.error_bar1.Count - 1].Count))
 														{
 															this.error_bar1[this.error_bar1.Count - 1].Add(double.Parse(this.avg_value.Rows[j]["x_value"].ToString()), 100.0 + spread, 100.0 - spread);
 														}
@@ -1009,7 +1009,7 @@ namespace OptRezAnalyse
 													spread = double.Parse(this.avg_value.Rows[j]["standard_error"].ToString()) * 100.0 / range;
 													if (spread > 0.0)
 													{
-														if (double.Parse(this.avg_value.Rows[j]["x_value"].ToString()) >= Math.Pow(this.error_bar_step, (double)this.error_bar2[this.error_bar2.Count - 1].Count))
+														if (double.Parse(this.avg_value.Rows[j]["x_value"].ToString()) >= Math.Pow(this.error_bar_step, this.error_bar2[this.error_bar2.Count - 1].Count))
 														{
 															this.error_bar2[this.error_bar2.Count - 1].Add(double.Parse(this.avg_value.Rows[j]["x_value"].ToString()), 100.0 + spread, 100.0 - spread);
 														}
@@ -1017,7 +1017,7 @@ namespace OptRezAnalyse
 													spread = double.Parse(this.avg_value.Rows[j]["95%_confidence_interval"].ToString()) * 100.0 / range;
 													if (spread > 0.0)
 													{
-														if (double.Parse(this.avg_value.Rows[j]["x_value"].ToString()) >= Math.Pow(this.error_bar_step, (double)this.error_bar3[this.error_bar3.Count - 1].Count))
+														if (double.Parse(this.avg_value.Rows[j]["x_value"].ToString()) >= Math.Pow(this.error_bar_step, this.error_bar3[this.error_bar3.Count - 1].Count))
 														{
 															this.error_bar3[this.error_bar3.Count - 1].Add(double.Parse(this.avg_value.Rows[j]["x_value"].ToString()), 100.0 + spread, 100.0 - spread);
 														}
@@ -1139,7 +1139,7 @@ namespace OptRezAnalyse
 												double spread = double.Parse(this.avg_value.Rows[j]["standard_deviation"].ToString()) * 100.0 / range;
 												if (spread > 0.0)
 												{
-													if (double.Parse(this.avg_value.Rows[j]["x_value"].ToString()) >= Math.Pow(this.error_bar_step, (double)this.error_bar1[this.error_bar1.Count - 1].Count))
+													if (double.Parse(this.avg_value.Rows[j]["x_value"].ToString()) >= Math.Pow(this.error_bar_step, this.error_bar1[this.error_bar1.Count - 1].Count))
 													{
 														this.error_bar1[this.error_bar1.Count - 1].Add(double.Parse(this.avg_value.Rows[j]["x_value"].ToString()), percent + spread, percent - spread);
 													}
@@ -1147,7 +1147,7 @@ namespace OptRezAnalyse
 												spread = double.Parse(this.avg_value.Rows[j]["standard_error"].ToString()) * 100.0 / range;
 												if (spread > 0.0)
 												{
-													if (double.Parse(this.avg_value.Rows[j]["x_value"].ToString()) >= Math.Pow(this.error_bar_step, (double)this.error_bar2[this.error_bar2.Count - 1].Count))
+													if (double.Parse(this.avg_value.Rows[j]["x_value"].ToString()) >= Math.Pow(this.error_bar_step, this.error_bar2[this.error_bar2.Count - 1].Count))
 													{
 														this.error_bar2[this.error_bar2.Count - 1].Add(double.Parse(this.avg_value.Rows[j]["x_value"].ToString()), percent + spread, percent - spread);
 													}
@@ -1155,7 +1155,7 @@ namespace OptRezAnalyse
 												spread = double.Parse(this.avg_value.Rows[j]["95%_confidence_interval"].ToString()) * 100.0 / range;
 												if (spread > 0.0)
 												{
-													if (double.Parse(this.avg_value.Rows[j]["x_value"].ToString()) >= Math.Pow(this.error_bar_step, (double)this.error_bar3[this.error_bar3.Count - 1].Count))
+													if (double.Parse(this.avg_value.Rows[j]["x_value"].ToString()) >= Math.Pow(this.error_bar_step, this.error_bar3[this.error_bar3.Count - 1].Count))
 													{
 														this.error_bar3[this.error_bar3.Count - 1].Add(double.Parse(this.avg_value.Rows[j]["x_value"].ToString()), percent + spread, percent - spread);
 													}
@@ -1167,7 +1167,7 @@ namespace OptRezAnalyse
 												double spread = double.Parse(this.avg_value.Rows[j]["standard_deviation"].ToString()) * 100.0 / range;
 												if (spread > 0.0)
 												{
-													if (double.Parse(this.avg_value.Rows[j]["x_value"].ToString()) >= Math.Pow(this.error_bar_step, (double)this.error_bar1[this.error_bar1.Count - 1].Count))
+													if (double.Parse(this.avg_value.Rows[j]["x_value"].ToString()) >= Math.Pow(this.error_bar_step, this.error_bar1[this.error_bar1.Count - 1].Count))
 													{
 														this.error_bar1[this.error_bar1.Count - 1].Add(double.Parse(this.avg_value.Rows[j]["x_value"].ToString()), 100.0 + spread, 100.0 - spread);
 													}
@@ -1175,7 +1175,7 @@ namespace OptRezAnalyse
 												spread = double.Parse(this.avg_value.Rows[j]["standard_error"].ToString()) * 100.0 / range;
 												if (spread > 0.0)
 												{
-													if (double.Parse(this.avg_value.Rows[j]["x_value"].ToString()) >= Math.Pow(this.error_bar_step, (double)this.error_bar2[this.error_bar2.Count - 1].Count))
+													if (double.Parse(this.avg_value.Rows[j]["x_value"].ToString()) >= Math.Pow(this.error_bar_step, this.error_bar2[this.error_bar2.Count - 1].Count))
 													{
 														this.error_bar2[this.error_bar2.Count - 1].Add(double.Parse(this.avg_value.Rows[j]["x_value"].ToString()), 100.0 + spread, 100.0 - spread);
 													}
@@ -1183,7 +1183,7 @@ namespace OptRezAnalyse
 												spread = double.Parse(this.avg_value.Rows[j]["95%_confidence_interval"].ToString()) * 100.0 / range;
 												if (spread > 0.0)
 												{
-													if (double.Parse(this.avg_value.Rows[j]["x_value"].ToString()) >= Math.Pow(this.error_bar_step, (double)this.error_bar3[this.error_bar3.Count - 1].Count))
+													if (double.Parse(this.avg_value.Rows[j]["x_value"].ToString()) >= Math.Pow(this.error_bar_step, this.error_bar3[this.error_bar3.Count - 1].Count))
 													{
 														this.error_bar3[this.error_bar3.Count - 1].Add(double.Parse(this.avg_value.Rows[j]["x_value"].ToString()), 100.0 + spread, 100.0 - spread);
 													}
@@ -1261,7 +1261,7 @@ namespace OptRezAnalyse
 								}
 								this.con.Close();
 								Cursor.Current = Cursors.Arrow;
-								MessageBox.Show("An error occurred. Failed to calculate! Detailed information:" + ex.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+								MessageBox.Show("An error occurred. Failed to calculate! Detailed information:" + ex.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 							}
 						}
 						else
@@ -1290,7 +1290,7 @@ namespace OptRezAnalyse
 						}
 						this.con.Close();
 						Cursor.Current = Cursors.Arrow;
-						MessageBox.Show("An error occurred. Failed to calculate! Detailed information:" + ex.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+						MessageBox.Show("An error occurred. Failed to calculate! Detailed information:" + ex.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 						return;
 					}
 				}

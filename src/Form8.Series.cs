@@ -101,7 +101,7 @@ namespace OptRezAnalyse
                                                 {
                                                     if (radioButton3.Checked)
                                                     {
-                                                        total = double.Parse(textBox2.Text) - double.Parse(textBox3.Text); ;
+                                                        total = double.Parse(textBox2.Text) - double.Parse(textBox3.Text);
                                                     }
                                                     else
                                                     {
@@ -222,7 +222,7 @@ namespace OptRezAnalyse
                                             {
                                                 if (radioButton3.Checked)
                                                 {
-                                                    total = double.Parse(textBox2.Text) - double.Parse(textBox3.Text); ;
+                                                    total = double.Parse(textBox2.Text) - double.Parse(textBox3.Text);
                                                 }
                                                 else
                                                 {
@@ -334,7 +334,7 @@ namespace OptRezAnalyse
                                                 {
                                                     if (radioButton3.Checked)
                                                     {
-                                                        total = double.Parse(textBox2.Text) - double.Parse(textBox3.Text); ;
+                                                        total = double.Parse(textBox2.Text) - double.Parse(textBox3.Text);
                                                     }
                                                     else
                                                     {
@@ -425,7 +425,7 @@ namespace OptRezAnalyse
                                             {
                                                 if (radioButton3.Checked)
                                                 {
-                                                    total = double.Parse(textBox2.Text) - double.Parse(textBox3.Text); ;
+                                                    total = double.Parse(textBox2.Text) - double.Parse(textBox3.Text);
                                                 }
                                                 else
                                                 {
