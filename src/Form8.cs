@@ -35,10 +35,10 @@ namespace OptRezAnalyse
             graphPane.YAxis.Title.Text = Y_axis;
             graphPane.Title.Text = Y_axis + " dependence on " + X_axis;
             graphPane.XAxis.Type = AxisType.Log;
-            List<string> list1=GetColors();
-            for (int i = 0; i < list1.Count; i++)
+            List<string> color_names=GetColors();
+            for (int i = 0; i < color_names.Count; i++)
             {
-                comboBox8.Items.Add(list1[i]);
+                comboBox8.Items.Add(color_names[i]);
             }
         }
 
