@@ -1246,20 +1246,7 @@ namespace OptRezAnalyse
 							}
 							catch (Exception ex)
 							{
-								// dr was assigned by this click's first query.
-								this.dr.Close();
-								try
-								{
-									// Rollback can throw when the transaction is already committed
-									// or the connection is closed. That exception is swallowed so
-									// the connection is still closed and the message is still
-									// shown.
-									this.tran.Rollback();
-								}
-								catch
-								{
-								}
-								this.con.Close();
+								this.CloseAfterError();
 								Cursor.Current = Cursors.Arrow;
 								MessageBox.Show("An error occurred. Failed to calculate! Detailed information:" + ex.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 							}
@@ -1276,19 +1263,7 @@ namespace OptRezAnalyse
 					}
 					catch (Exception ex)
 					{
-						// dr is unset when no reader was ever opened on this form.
-						if (this.dr != null)
-						{
-							this.dr.Close();
-						}
-						try
-						{
-							this.tran.Rollback();
-						}
-						catch
-						{
-						}
-						this.con.Close();
+						this.CloseAfterError();
 						Cursor.Current = Cursors.Arrow;
 						MessageBox.Show("An error occurred. Failed to calculate! Detailed information:" + ex.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 						return;

@@ -12,6 +12,27 @@ namespace OptRezAnalyse
     public partial class Form8 : Form
     {
         /// <summary>
+        /// Cleans up after a failed database read. A failed Open leaves dr unset or an earlier
+        /// closed reader, and tran unset or an earlier committed transaction, so a failed
+        /// rollback is ignored and the connection still closes.
+        /// </summary>
+        private void CloseAfterError()
+        {
+            if (dr != null)
+            {
+                dr.Close();
+            }
+            try
+            {
+                tran.Rollback();
+            }
+            catch
+            {
+            }
+            con.Close();
+        }
+
+        /// <summary>
         /// Fills comboBox2 with every distinct reaction count stored in Profile, in ascending
         /// order. The connection is opened and closed within this call.
         /// </summary>
@@ -42,20 +63,7 @@ namespace OptRezAnalyse
             {
                 // On failure the same cleanup order runs, and the list is left with whatever items
                 // were added before the error.
-                // A failed Open leaves dr unset or an earlier closed reader, and tran unset or an
-                // earlier committed transaction, so a failed rollback is ignored.
-                if (dr != null)
-                {
-                    dr.Close();
-                }
-                try
-                {
-                    tran.Rollback();
-                }
-                catch
-                {
-                }
-                con.Close();
+                CloseAfterError();
                 MessageBox.Show("An error occurred. Failed to read number of reactions from database! Detailed information:" + e.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
@@ -86,18 +94,7 @@ namespace OptRezAnalyse
             }
             catch (Exception e)
             {
-                if (dr != null)
-                {
-                    dr.Close();
-                }
-                try
-                {
-                    tran.Rollback();
-                }
-                catch
-                {
-                }
-                con.Close();
+                CloseAfterError();
                 MessageBox.Show("An error occurred. Failed to read number of parameters from database! Detailed information:" + e.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
@@ -128,18 +125,7 @@ namespace OptRezAnalyse
             }
             catch (Exception e)
             {
-                if (dr != null)
-                {
-                    dr.Close();
-                }
-                try
-                {
-                    tran.Rollback();
-                }
-                catch
-                {
-                }
-                con.Close();
+                CloseAfterError();
                 MessageBox.Show("An error occurred. Failed to read number of variable parameters from database! Detailed information:" + e.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
@@ -170,18 +156,7 @@ namespace OptRezAnalyse
             }
             catch (Exception e)
             {
-                if (dr != null)
-                {
-                    dr.Close();
-                }
-                try
-                {
-                    tran.Rollback();
-                }
-                catch
-                {
-                }
-                con.Close();
+                CloseAfterError();
                 MessageBox.Show("An error occurred. Failed to read methods from database! Detailed information:" + e.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
@@ -215,18 +190,7 @@ namespace OptRezAnalyse
             }
             catch (Exception e)
             {
-                if (dr != null)
-                {
-                    dr.Close();
-                }
-                try
-                {
-                    tran.Rollback();
-                }
-                catch
-                {
-                }
-                con.Close();
+                CloseAfterError();
                 MessageBox.Show("An error occurred. Failed to read X axis titles from database! Detailed information:" + e.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
@@ -259,18 +223,7 @@ namespace OptRezAnalyse
             }
             catch (Exception e)
             {
-                if (dr != null)
-                {
-                    dr.Close();
-                }
-                try
-                {
-                    tran.Rollback();
-                }
-                catch
-                {
-                }
-                con.Close();
+                CloseAfterError();
                 MessageBox.Show("An error occurred. Failed to read Y axis titles from database! Detailed information:" + e.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
@@ -301,18 +254,7 @@ namespace OptRezAnalyse
             }
             catch (Exception e)
             {
-                if (dr != null)
-                {
-                    dr.Close();
-                }
-                try
-                {
-                    tran.Rollback();
-                }
-                catch
-                {
-                }
-                con.Close();
+                CloseAfterError();
                 MessageBox.Show("An error occurred. Failed to read number of metabolites from database! Detailed information:" + e.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
@@ -343,18 +285,7 @@ namespace OptRezAnalyse
             }
             catch (Exception e)
             {
-                if (dr != null)
-                {
-                    dr.Close();
-                }
-                try
-                {
-                    tran.Rollback();
-                }
-                catch
-                {
-                }
-                con.Close();
+                CloseAfterError();
                 MessageBox.Show("An error occurred. Failed to read number of reactions from database! Detailed information:" + e.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
@@ -385,18 +316,7 @@ namespace OptRezAnalyse
             }
             catch (Exception e)
             {
-                if (dr != null)
-                {
-                    dr.Close();
-                }
-                try
-                {
-                    tran.Rollback();
-                }
-                catch
-                {
-                }
-                con.Close();
+                CloseAfterError();
                 MessageBox.Show("An error occurred. Failed to read number of parameters from database! Detailed information:" + e.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
@@ -427,18 +347,7 @@ namespace OptRezAnalyse
             }
             catch (Exception e)
             {
-                if (dr != null)
-                {
-                    dr.Close();
-                }
-                try
-                {
-                    tran.Rollback();
-                }
-                catch
-                {
-                }
-                con.Close();
+                CloseAfterError();
                 MessageBox.Show("An error occurred. Failed to read number of variable parameters from database! Detailed information:" + e.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
@@ -469,18 +378,7 @@ namespace OptRezAnalyse
             }
             catch (Exception e)
             {
-                if (dr != null)
-                {
-                    dr.Close();
-                }
-                try
-                {
-                    tran.Rollback();
-                }
-                catch
-                {
-                }
-                con.Close();
+                CloseAfterError();
                 MessageBox.Show("An error occurred. Failed to read methods from database! Detailed information:" + e.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
@@ -523,18 +421,7 @@ namespace OptRezAnalyse
             }
             catch (Exception e)
             {
-                if (dr != null)
-                {
-                    dr.Close();
-                }
-                try
-                {
-                    tran.Rollback();
-                }
-                catch
-                {
-                }
-                con.Close();
+                CloseAfterError();
                 MessageBox.Show("An error occurred. Failed to read X axis titles from database! Detailed information:" + e.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
@@ -575,18 +462,7 @@ namespace OptRezAnalyse
             }
             catch (Exception e)
             {
-                if (dr != null)
-                {
-                    dr.Close();
-                }
-                try
-                {
-                    tran.Rollback();
-                }
-                catch
-                {
-                }
-                con.Close();
+                CloseAfterError();
                 MessageBox.Show("An error occurred. Failed to read Y axis titles from database! Detailed information:" + e.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
@@ -618,18 +494,7 @@ namespace OptRezAnalyse
             }
             catch (Exception e)
             {
-                if (dr != null)
-                {
-                    dr.Close();
-                }
-                try
-                {
-                    tran.Rollback();
-                }
-                catch
-                {
-                }
-                con.Close();
+                CloseAfterError();
                 MessageBox.Show("An error occurred. Failed to read methods from database! Detailed information:" + e.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }

@@ -805,23 +805,9 @@ namespace OptRezAnalyse
                         }
                         catch (Exception ex)
                         {
-                            // dr is a field and may still hold a reader from an earlier call;
-                            // closing it here lets the connection close.
-                            if (dr != null)
-                            {
-                                dr.Close();
-                            }
-                            try
-                            {
-                                // The transaction may not exist or may already be committed; a
-                                // failed rollback is ignored so the connection still closes.
-                                tran.Rollback();
-                            }
-                            catch
-                            {
- 
-                            }
-                            con.Close();
+                            // dr is a field and may still hold a reader from an earlier call, and
+                            // the transaction may not exist or may already be committed.
+                            CloseAfterError();
                             MessageBox.Show("An error occurred. Failed to calculate! Detailed information:" + ex.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
                     }
@@ -861,17 +847,7 @@ namespace OptRezAnalyse
             }
             catch (Exception e)
             {
-                if (dr != null)
-                {
-                    dr.Close();
-                }
-                // A failure at Open leaves tran as whatever an earlier call left in it, possibly
-                // an already committed transaction.
-                if (tran != null)
-                {
-                    tran.Rollback();
-                }
-                con.Close();
+                CloseAfterError();
                 MessageBox.Show("An error occurred. Failed to read number of metabolites from database! Detailed information:" + e.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
