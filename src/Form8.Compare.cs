@@ -1028,29 +1028,9 @@ namespace OptRezAnalyse
 											}
 											this.graphPane.CurveList.Clear();
 											double maxX = 0.0;
-											// norm_points2 is the staircase form of each curve:
-											// after every point a point is inserted at the next X
-											// with the current Y, so each value holds until the
-											// next step. It is built before the (0.01, 0) point is
-											// inserted below, so it does not contain that inserted
-											// point.
-											this.norm_points2.Clear();
-											i = 0;
-											while (i < this.norm_points.Count)
-											{
-												this.norm_points2.Add(new PointPairList());
-												j = 0;
-												while (j < this.norm_points[i].Count)
-												{
-													this.norm_points2[this.norm_points2.Count - 1].Add(this.norm_points[i][j]);
-													if (j != this.norm_points[i].Count - 1)
-													{
-														this.norm_points2[this.norm_points2.Count - 1].Add(this.norm_points[i][j + 1].X, this.norm_points[i][j].Y);
-													}
-													j++;
-												}
-												i++;
-											}
+											// The step curves are built before the (0.01, 0) point
+											// is inserted below, so they do not contain it.
+											this.BuildStepCurves();
 											i = 0;
 											while (i < this.norm_points.Count)
 											{
@@ -1192,18 +1172,7 @@ namespace OptRezAnalyse
 											}
 											j++;
 										}
-										this.norm_points2.Clear();
-										this.norm_points2.Add(new PointPairList());
-										j = 0;
-										while (j < this.norm_points[0].Count)
-										{
-											this.norm_points2[0].Add(this.norm_points[0][j]);
-											if (j != this.norm_points[0].Count - 1)
-											{
-												this.norm_points2[0].Add(this.norm_points[0][j + 1].X, this.norm_points[0][j].Y);
-											}
-											j++;
-										}
+										this.BuildStepCurves();
 										// This inserts a second (0.01, 0) point ahead of the one
 										// added when the list was created.
 										this.norm_points[0].Insert(0, new PointPair(0.01, 0.0));

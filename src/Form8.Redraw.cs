@@ -254,21 +254,9 @@ namespace OptRezAnalyse {
                                 // normalised, so the two-method chart is rebuilt as a whole.
                                 graphPane.CurveList.Clear();
                                 double max = 0;
-                                norm_points2.Clear();
-                                // The step version inserts (next X, current Y) between each pair
-                                // of points, so the curve runs flat and then rises. For example,
-                                // (1, 10) and (2, 30) become (1, 10), (2, 10), (2, 30). It is
-                                // built before the seed insert below, so it holds only the seed
-                                // added earlier.
-                                for (int n = 0; n < norm_points.Count; n++) {
-                                    norm_points2.Add(new PointPairList());
-                                    for (int o = 0; o < norm_points[n].Count; o++) {
-                                        norm_points2[norm_points2.Count - 1].Add(norm_points[n][o]);
-                                        if (o != norm_points[n].Count - 1) {
-                                            norm_points2[norm_points2.Count - 1].Add(norm_points[n][o + 1].X, norm_points[n][o].Y);
-                                        }
-                                    }
-                                }
+                                // The step version is built before the seed insert below, so it
+                                // holds only the seed added earlier.
+                                BuildStepCurves();
                                 for (k = 0; k < norm_points.Count; k++) {
                                     // This inserts another (0.01, 0) ahead of the list that is
                                     // plotted when the step option is off.
@@ -400,16 +388,7 @@ namespace OptRezAnalyse {
                             // points at (0.01, 0).
                             norm_points[0].Insert(0, new PointPair(0.01, 0));
                             graphPane.CurveList.Clear();
-                            norm_points2.Clear();
-                            for (int n = 0; n < norm_points.Count; n++) {
-                                norm_points2.Add(new PointPairList());
-                                for (int o = 0; o < norm_points[n].Count; o++) {
-                                    norm_points2[norm_points2.Count - 1].Add(norm_points[n][o]);
-                                    if (o != norm_points[n].Count - 1) {
-                                        norm_points2[norm_points2.Count - 1].Add(norm_points[n][o + 1].X, norm_points[n][o].Y);
-                                    }
-                                }
-                            }
+                            BuildStepCurves();
                             if (this.checkBox2.Checked) {
                                 // The legend takes its name from row 1's method, which in this
                                 // path is the only method.
@@ -450,6 +429,24 @@ namespace OptRezAnalyse {
             }
             else {
                 System.Windows.Forms.MessageBox.Show("Before this function two methods must be compared at first!", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+        }
+
+        /// <summary>
+        /// Rebuilds norm_points2 as the step version of every curve in norm_points: it inserts
+        /// (next X, current Y) between each pair of points, so the curve runs flat and then
+        /// rises. For example, (1, 10) and (2, 30) become (1, 10), (2, 10), (2, 30).
+        /// </summary>
+        private void BuildStepCurves() {
+            norm_points2.Clear();
+            for (int n = 0; n < norm_points.Count; n++) {
+                norm_points2.Add(new PointPairList());
+                for (int o = 0; o < norm_points[n].Count; o++) {
+                    norm_points2[norm_points2.Count - 1].Add(norm_points[n][o]);
+                    if (o != norm_points[n].Count - 1) {
+                        norm_points2[norm_points2.Count - 1].Add(norm_points[n][o + 1].X, norm_points[n][o].Y);
+                    }
+                }
             }
         }
 
