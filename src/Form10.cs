@@ -1105,12 +1105,12 @@ namespace OptRezAnalyse
 
         /// <summary>
         /// These handlers redraw only when something is shown, either selected series or all
-        /// series. radioButton5 has no handler, so choosing "No error bars" takes effect at the
+        /// series of a calculated profile. radioButton5 has no handler, so choosing "No error bars" takes effect at the
         /// next redraw.
         /// </summary>
         private void radioButton6_CheckedChanged(object sender, EventArgs e)
         {
-            if (listBox2.Items.Count > 0 | checkBox3.Checked == true)
+            if (listBox2.Items.Count > 0 | (checkBox3.Checked == true && listBox1.Items.Count > 0))
             {
                 CreateLineGraph();
             }
@@ -1118,7 +1118,7 @@ namespace OptRezAnalyse
 
         private void radioButton7_CheckedChanged(object sender, EventArgs e)
         {
-            if (listBox2.Items.Count > 0 | checkBox3.Checked == true)
+            if (listBox2.Items.Count > 0 | (checkBox3.Checked == true && listBox1.Items.Count > 0))
             {
                 CreateLineGraph();
             }
@@ -1126,7 +1126,7 @@ namespace OptRezAnalyse
 
         private void radioButton8_CheckedChanged(object sender, EventArgs e)
         {
-            if (listBox2.Items.Count > 0 | checkBox3.Checked == true)
+            if (listBox2.Items.Count > 0 | (checkBox3.Checked == true && listBox1.Items.Count > 0))
             {
                 CreateLineGraph();
             }

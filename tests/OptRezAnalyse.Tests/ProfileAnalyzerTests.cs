@@ -90,7 +90,9 @@ insert into Data(id_optimization, x_value, y_value) values (9, 0, 10), (9, 100, 
         [Fact]
         public void ChartOptionsChangeTheCurvesAndTheAxis()
         {
+            Ui.Get<RadioButton>(form, "radioButton6").Checked = true;
             Analyse();
+            Assert.Equal(45, pane.CurveList.OfType<ErrorBarItem>().Single().Points[2].Y, 9);
             Ui.Get<CheckBox>(form, "checkBox1").Checked = true;
             Assert.Equal(11, pane.CurveList[3].Points.Count);
 
